@@ -1,0 +1,632 @@
+namespace Shopping_Cart
+{
+    using System;
+    using System.Collections;
+    using System.ComponentModel;
+    using System.Data;
+    using System.Drawing;
+    using System.IO;
+    using System.Media;
+    using System.Resources;
+    using System.Text;
+    using System.Windows.Forms;
+    using mirabyte.Mobile.TouchControls;
+
+    public partial class Form1 : Form
+    {
+        /// <summary>
+        /// Writes every tab as a master list file, one line per item in the form
+        /// category||item||status, after a header line that openMasterCart checks for. An existing
+        /// master file is overwritten in place; otherwise the user picks a path.
+        /// </summary>
+        private void saveMasterCart()
+        {
+            string str2;
+            string str4;
+            // This header must stay identical to the one openMasterCart and openCart compare
+            // against, or the file is read as a plain list, or as the wrong kind.
+            string text = ";Shopping Cart v 4.0 master cart file\r\n";
+            foreach (TabPage page in this.tabControl1.TabPages)
+            {
+                TouchListBox box = null;
+                foreach (Control control in page.Controls)
+                {
+                    // Only TouchListBox children hold items; any other control on a tab is
+                    // skipped.
+                    if (control.GetType().ToString() != "mirabyte.Mobile.TouchControls.TouchListBox")
+                    {
+                        continue;
+                    }
+                    box = (TouchListBox) control;
+                    if (box.Items.Count > 0)
+                    {
+                        int num2;
+                        for (num2 = 0; num2 < box.Items.Count; num2++)
+                        {
+                            str2 = box.Items[num2].ItemIcon.Substring(box.Items[num2].ItemIcon.LastIndexOf(@"\") + 1);
+                            text = text + page.Text;
+                            text = text + "||" + box.Items[num2].Text;
+                            // Any other icon name writes no status field. The line then ends as
+                            // category||item, which openMasterCart reads as status 0.
+                            switch (str2)
+                            {
+                                case "unchecked.png":
+                                    text = text + "||0";
+                                    break;
+
+                                case "checked.png":
+                                    text = text + "||1";
+                                    break;
+                            }
+                            text = text + "\r\n";
+                        }
+                    }
+                    else
+                    {
+                        // An empty tab still writes "Category||||", so the category comes back as
+                        // a tab when the file is reopened.
+                        text = text + page.Text + "||||\r\n";
+                    }
+                }
+            }
+            if (File.Exists(masterListFile))
+            {
+                // FileMode.Create truncates the existing file, so the whole list is rewritten
+                // rather than appended.
+                FileStream stream = new FileStream(masterListFile, FileMode.Create, FileAccess.Write);
+                // The file is written as UTF-16. Readers use StreamReader with no encoding given,
+                // which relies on the byte-order mark this writer emits.
+                StreamWriter writer = new StreamWriter(stream, Encoding.Unicode);
+                writer.Write(text);
+                writer.Close();
+                stream.Close();
+                this.writeRegistry(@"Software\Fendalor Solutions\Shopping Cart\", "MasterListFile", masterListFile, false);
+            }
+            else
+            {
+                saveForm = new Form4();
+                saveForm.ShowDialog();
+                if (saveForm.fileNameInput.Text != "")
+                {
+                    str4 = saveForm.fileSystemPath.Text;
+                    // The name is appended only when the chosen path is an existing directory;
+                    // otherwise the path text alone is used as the file name.
+                    if (Directory.Exists(str4))
+                    {
+                        str4 = str4 + saveForm.fileNameInput.Text;
+                    }
+                    FileStream stream2 = new FileStream(str4, FileMode.Create, FileAccess.Write);
+                    StreamWriter writer2 = new StreamWriter(stream2, Encoding.Unicode);
+                    writer2.Write(text);
+                    writer2.Close();
+                    stream2.Close();
+                    // The chosen file becomes the master list, so later saves take the overwrite
+                    // branch without asking again.
+                    this.writeRegistry(@"Software\Fendalor Solutions\Shopping Cart\", "MasterListFile", str4, false);
+                    masterListFile = str4;
+                }
+                saveForm.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Loads a saved list or an older plain list into one tab per category. If
+        /// loadAutomatically is true, the last file stored in the registry is reopened without a
+        /// dialog.
+        /// </summary>
+        private void openCart(bool loadAutomatically)
+        {
+            if (!loadAutomatically)
+            {
+                openForm = new Form5();
+                openForm.ShowDialog();
+                if (openForm.fileNameInput.Text != "")
+                {
+                    string oldValue = openForm.fileSystemPath.Text;
+                    // currentOpenedFileName changes only when the picked directory exists;
+                    // otherwise the previous name stays and is opened again if it still exists.
+                    if (Directory.Exists(oldValue))
+                    {
+                        oldValue = oldValue + openForm.fileNameInput.Text;
+                        currentOpenedFileName = oldValue;
+                    }
+                }
+                openForm.Dispose();
+            }
+            else
+            {
+                currentOpenedFileName = lastFile;
+            }
+            // The name is captured here and written back after the cart is reset below.
+            string str2 = currentOpenedFileName;
+            if (File.Exists(currentOpenedFileName))
+            {
+                FileStream stream = new FileStream(currentOpenedFileName, FileMode.Open, FileAccess.Read);
+                StreamReader reader = new StreamReader((Stream) stream);
+                this.itemsTable = new DataTable();
+                DataColumn column = new DataColumn {
+                    ColumnName = "Category"
+                };
+                this.itemsTable.Columns.Add(column);
+                column = new DataColumn {
+                    ColumnName = "Item"
+                };
+                this.itemsTable.Columns.Add(column);
+                column = new DataColumn {
+                    ColumnName = "Status"
+                };
+                this.itemsTable.Columns.Add(column);
+                string str3 = reader.ReadLine();
+                string str = "0";
+                object obj2 = null;
+                // A saved list starts with this header, and its item lines begin on the next line.
+                if (str3 == ";Shopping Cart v 4.0 saved cart file")
+                {
+                    this.writeRegistry(@"Software\Fendalor Solutions\Shopping Cart\", "LastFile", currentOpenedFileName, false);
+                    lastFile = currentOpenedFileName;
+                    str = "4.0";
+                    obj2 = reader.ReadLine();
+                }
+                else if (str3 == ";Shopping Cart v 4.0 master cart file")
+                {
+                    System.Windows.Forms.MessageBox.Show(@"You attempted to open a master list file as a normal list. Please use the open master list menu option instead.", "Note", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
+                    // LastFile is cleared only when it points at this master file, so startup does
+                    // not keep reopening it as a normal list.
+                    if (this.readRegistry(@"Software\Fendalor Solutions\Shopping Cart\", "LastFile") == currentOpenedFileName)
+                    {
+                        this.writeRegistry(@"Software\Fendalor Solutions\Shopping Cart\", "LastFile", "", false);
+                    }
+                    reader.Close();
+                    stream.Close();
+                    return;
+                }
+                else
+                {
+                    this.writeRegistry(@"Software\Fendalor Solutions\Shopping Cart\", "LastFile", currentOpenedFileName, false);
+                    lastFile = currentOpenedFileName;
+                    // With no known header this is a plain list, and the first line is already an
+                    // item.
+                    obj2 = str3;
+                }
+                ArrayList list = new ArrayList();
+                while (obj2 != null)
+                {
+                    if (str == "4.0")
+                    {
+                        // Each 4.0 line must contain two "||" separators, or Substring is given -1
+                        // and throws. For "Dairy||Milk||1": category "Dairy", item "Milk", status
+                        // "1".
+                        string category = obj2.ToString().Substring(0, obj2.ToString().IndexOf("||"));
+                        obj2 = obj2.ToString().Substring(obj2.ToString().IndexOf("||") + 2);
+                        string item = obj2.ToString().Substring(0, obj2.ToString().IndexOf("||"));
+                        // A master-style empty category line "Dairy||||" gives item "" and status
+                        // "".
+                        string status = obj2.ToString().Substring(obj2.ToString().IndexOf("||") + 2);
+                        DataRow row = this.itemsTable.NewRow();
+                        row["Category"] = category;
+                        row["Item"] = item;
+                        row["Status"] = status;
+                        this.itemsTable.Rows.Add(row);
+                        list.Add(category);
+                    }
+                    else
+                    {
+                        // Plain list lines carry no category or state, so every item goes to
+                        // "General", unticked.
+                        string item = obj2.ToString();
+                        DataRow row2 = this.itemsTable.NewRow();
+                        row2["Category"] = "General";
+                        row2["Item"] = item;
+                        row2["Status"] = "0";
+                        this.itemsTable.Rows.Add(row2);
+                        list.Add("General");
+                    }
+                    obj2 = reader.ReadLine();
+                }
+                // One tab per distinct category. Tab order follows the list returned here.
+                list = this.RemoveDups(list);
+                this.clearCart("");
+                // The input panel is held off while tabs are rebuilt and restored at the end from
+                // showSIPAutomaticallyOnStartup.
+                this.inputPanel1.Enabled = false;
+                currentOpenedFileName = str2;
+                TouchListBox box = null;
+                if (list.Count >= 1)
+                {
+                    foreach (string str4 in list)
+                    {
+                        TabPage page = new TabPage {
+                            Text = str4,
+                            BackColor = Color.FromArgb(0xe9, 0xe9, 0xe9)
+                        };
+                        this.tabControl1.TabPages.Add(page);
+                        box = new TouchListBox();
+                        box.Font = itemFont;
+                        box.Name = this.itemEntry.Text.Replace(" ", "");
+                        box.BackColor = Color.FromArgb(0xe9, 0xe9, 0xe9);
+                        box.ForeColor = Color.Black;
+                        box.HorizontalAlignment = StringAlignment.Near;
+                        box.ItemBackgroundColor = Color.FromArgb(0xe9, 0xe9, 0xe9);
+                        box.ItemBackgroundColor2 = Color.FromArgb(0xe9, 0xe9, 0xe9);
+                        box.ItemBackgroundColorSelected = Color.FromArgb(0xe9, 0xe9, 0xe9);
+                        // Only these exact screen resolutions get a size; any other keeps the
+                        // control's default location and size.
+                        if ((Screen.PrimaryScreen.Bounds.Width == 240) && (Screen.PrimaryScreen.Bounds.Height == 320))
+                        {
+                            box.Location = new System.Drawing.Point(0, 0);
+                            box.Size = new System.Drawing.Size(240, 160);
+                        }
+                        else if ((Screen.PrimaryScreen.Bounds.Width == 320) && (Screen.PrimaryScreen.Bounds.Height == 240))
+                        {
+                            box.Location = new System.Drawing.Point(0, 0);
+                            box.Size = new System.Drawing.Size(320, 80);
+                        }
+                        else if ((Screen.PrimaryScreen.Bounds.Width == 240) && (Screen.PrimaryScreen.Bounds.Height == 400))
+                        {
+                            box.Location = new System.Drawing.Point(0, 0);
+                            box.Size = new System.Drawing.Size(240, 240);
+                        }
+                        else if ((Screen.PrimaryScreen.Bounds.Width == 400) && (Screen.PrimaryScreen.Bounds.Height == 240))
+                        {
+                            box.Location = new System.Drawing.Point(0, 0);
+                            box.Size = new System.Drawing.Size(400, 80);
+                        }
+                        else if ((Screen.PrimaryScreen.Bounds.Width == 320) && (Screen.PrimaryScreen.Bounds.Height == 320))
+                        {
+                            box.Location = new System.Drawing.Point(0, 0);
+                            box.Size = new System.Drawing.Size(320, 120);
+                        }
+                        else if ((Screen.PrimaryScreen.Bounds.Width == 480) && (Screen.PrimaryScreen.Bounds.Height == 640))
+                        {
+                            box.Location = new System.Drawing.Point(0, 0);
+                            box.Size = new System.Drawing.Size(480, 330);
+                        }
+                        else if ((Screen.PrimaryScreen.Bounds.Width == 640) && (Screen.PrimaryScreen.Bounds.Height == 480))
+                        {
+                            box.Location = new System.Drawing.Point(0, 0);
+                            box.Size = new System.Drawing.Size(640, 170);
+                        }
+                        else if ((Screen.PrimaryScreen.Bounds.Width == 480) && (Screen.PrimaryScreen.Bounds.Height == 800))
+                        {
+                            box.Location = new System.Drawing.Point(0, 0);
+                            box.Size = new System.Drawing.Size(480, 490);
+                        }
+                        else if ((Screen.PrimaryScreen.Bounds.Width == 800) && (Screen.PrimaryScreen.Bounds.Height == 480))
+                        {
+                            box.Location = new System.Drawing.Point(0, 0);
+                            box.Size = new System.Drawing.Size(800, 172);
+                        }
+                        box.ItemHeight = itemSize;
+                        box.SpaceBetweenIconAndText = spaceBetweenIconAndText;
+                        box.Font = itemFont;
+                        box.MoveThreshold = 15;
+                        box.ShowCategoryIcons = true;
+                        box.ShowIcons = true;
+                        box.ShowSubText = false;
+                        box.SpaceBetweenCategoryIconAndText = 0;
+                        box.TextColor = Color.Black;
+                        box.TextColorSelected = Color.Black;
+                        box.VerticalAlignment = StringAlignment.Center;
+                        box.Visible = true;
+                        box.Enabled = true;
+                        box.ItemClick += new TouchListBox.OnItemClick(this.touchListBox1_ItemClick);
+                        box.MouseDown += new MouseEventHandler(this.touchListBox1_OnMouseDown);
+                        box.MouseUp += new MouseEventHandler(this.touchListBox1_OnMouseUp);
+                        page.Controls.Add(box);
+                    }
+                    foreach (DataRow row3 in this.itemsTable.Rows)
+                    {
+                        foreach (TabPage page2 in this.tabControl1.TabPages)
+                        {
+                            if (page2.Text == row3["Category"].ToString())
+                            {
+                                // Each row's tab is selected before its item is added, because the
+                                // add call is not given a tab.
+                                this.tabControl1.SelectedIndex = this.tabControl1.TabPages.IndexOf(page2);
+                                // A retainMarkedStatus value other than "0" or "1" adds no items.
+                                // With "1", a status other than "0" or "1", such as the empty one
+                                // from a "||||" line, adds nothing either.
+                                switch (retainMarkedStatus)
+                                {
+                                    case "0":
+                                        this.addNewItemToCart(row3["Item"].ToString(), true, false);
+                                        break;
+
+                                    case "1":
+                                        switch (row3["Status"].ToString())
+                                        {
+                                            case "0":
+                                                this.addNewItemToCart(row3["Item"].ToString(), true, false);
+                                                break;
+
+                                            case "1":
+                                                this.addNewItemToCart(row3["Item"].ToString(), true, true);
+                                                break;
+                                        }
+                                        break;
+                                }
+                            }
+                        }
+                    }
+                    box = null;
+                    // Only the tab left selected, which is the last row's category, has its list
+                    // refreshed here.
+                    foreach (Control control in this.tabControl1.TabPages[this.tabControl1.SelectedIndex].Controls)
+                    {
+                        if (control.GetType().ToString() != "mirabyte.Mobile.TouchControls.TouchListBox")
+                        {
+                            continue;
+                        }
+                        box = (TouchListBox) control;
+                        box.UpdateList(true);
+                    }
+                }
+                else
+                {
+                    // A file with no item lines resets to a single "General" tab and stops being
+                    // the startup file.
+                    this.clearCart("General");
+                    this.writeRegistry(@"Software\Fendalor Solutions\Shopping Cart\", "LastFile", "", false);
+                }
+                reader.Close();
+                stream.Close();
+                // The first tab is shown after loading, whichever tab was selected while adding.
+                this.tabControl1.SelectedIndex = 0;
+                if (showSIPAutomaticallyOnStartup == "1")
+                {
+                    this.inputPanel1.Enabled = true;
+                }
+                else
+                {
+                    this.inputPanel1.Enabled = false;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Opens the master list. It uses the stored master file if it exists. Otherwise it asks
+        /// the user, unless fromInitialScreen is true, in which case it falls straight through to
+        /// an empty master cart.
+        /// </summary>
+        private void openMasterCart(bool fromInitialScreen)
+        {
+            string fileName = "";
+            if (File.Exists(masterListFile))
+            {
+                fileName = masterListFile;
+            }
+            else if (!fromInitialScreen)
+            {
+                openForm = new Form5();
+                openForm.ShowDialog();
+                if (openForm.fileNameInput.Text != "")
+                {
+                    fileName = openForm.fileSystemPath.Text;
+                    if (Directory.Exists(fileName))
+                    {
+                        fileName = fileName + openForm.fileNameInput.Text;
+                    }
+                }
+                openForm.Dispose();
+            }
+            string str2 = fileName;
+            if (File.Exists(fileName))
+            {
+                // The registry and masterListFile are set before the header is checked. A
+                // wrong-kind file is undone below only if the registry still names it.
+                this.writeRegistry(@"Software\Fendalor Solutions\Shopping Cart\", "MasterListFile", str2, false);
+                masterListFile = str2;
+                FileStream stream = new FileStream(str2, FileMode.Open, FileAccess.Read);
+                StreamReader reader = new StreamReader((Stream) stream);
+                this.itemsTable = new DataTable();
+                DataColumn column = new DataColumn {
+                    ColumnName = "Category"
+                };
+                this.itemsTable.Columns.Add(column);
+                column = new DataColumn {
+                    ColumnName = "Item"
+                };
+                this.itemsTable.Columns.Add(column);
+                column = new DataColumn {
+                    ColumnName = "Status"
+                };
+                this.itemsTable.Columns.Add(column);
+                string str3 = reader.ReadLine();
+                string str = "0";
+                object obj2 = null;
+                if (str3 == ";Shopping Cart v 4.0 master cart file")
+                {
+                    str = "4.0";
+                    obj2 = reader.ReadLine();
+                }
+                else if (str3 == ";Shopping Cart v 4.0 saved cart file")
+                {
+                    System.Windows.Forms.MessageBox.Show(@"You attempted to open a regular list file as a master list. Please create or open a master list instead.", "Note", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
+                    if (this.readRegistry(@"Software\Fendalor Solutions\Shopping Cart\", "MasterListFile") == fileName)
+                    {
+                        this.writeRegistry(@"Software\Fendalor Solutions\Shopping Cart\", "MasterListFile", "", false);
+                    }
+                    reader.Close();
+                    stream.Close();
+                    return;
+                }
+                else
+                {
+                    // With an unknown header, the version stays "0" and the loop below adds no
+                    // rows, so the cart ends up with no tabs.
+                    obj2 = str3;
+                }
+                ArrayList list = new ArrayList();
+                while (obj2 != null)
+                {
+                    if (str == "4.0")
+                    {
+                        string category = obj2.ToString().Substring(0, obj2.ToString().IndexOf("||"));
+                        obj2 = obj2.ToString().Substring(obj2.ToString().IndexOf("||") + 2);
+                        string item;
+                        string status;
+                        // A second separator must follow at least one item character.
+                        // "Dairy||Milk" has none, so the item is "Milk" with status "0", matching
+                        // lines saved with an unrecognized icon.
+                        if (obj2.ToString().IndexOf("||") > 0)
+                        {
+                            item = obj2.ToString().Substring(0, obj2.ToString().IndexOf("||"));
+                            status = obj2.ToString().Substring(obj2.ToString().IndexOf("||") + 2);
+                        }
+                        else
+                        {
+                            item = obj2.ToString();
+                            status = "0";
+                        }
+                        DataRow row = this.itemsTable.NewRow();
+                        row["Category"] = category;
+                        row["Item"] = item;
+                        row["Status"] = status;
+                        this.itemsTable.Rows.Add(row);
+                        list.Add(category);
+                    }
+                    obj2 = reader.ReadLine();
+                }
+                list = this.RemoveDups(list);
+                this.clearCart("");
+                TouchListBox box = null;
+                foreach (string str4 in list)
+                {
+                    TabPage page = new TabPage {
+                        Text = str4,
+                        BackColor = Color.FromArgb(0xe9, 0xe9, 0xe9)
+                    };
+                    this.tabControl1.TabPages.Add(page);
+                    box = new TouchListBox();
+                    box.Font = itemFont;
+                    box.Name = this.itemEntry.Text.Replace(" ", "");
+                    box.BackColor = Color.FromArgb(0xe9, 0xe9, 0xe9);
+                    box.ForeColor = Color.Black;
+                    box.HorizontalAlignment = StringAlignment.Near;
+                    box.ItemBackgroundColor = Color.FromArgb(0xe9, 0xe9, 0xe9);
+                    box.ItemBackgroundColor2 = Color.FromArgb(0xe9, 0xe9, 0xe9);
+                    box.ItemBackgroundColorSelected = Color.FromArgb(0xe9, 0xe9, 0xe9);
+                    if ((Screen.PrimaryScreen.Bounds.Width == 240) && (Screen.PrimaryScreen.Bounds.Height == 320))
+                    {
+                        box.Location = new System.Drawing.Point(0, 0);
+                        box.Size = new System.Drawing.Size(240, 160);
+                    }
+                    else if ((Screen.PrimaryScreen.Bounds.Width == 320) && (Screen.PrimaryScreen.Bounds.Height == 240))
+                    {
+                        box.Location = new System.Drawing.Point(0, 0);
+                        box.Size = new System.Drawing.Size(320, 80);
+                    }
+                    else if ((Screen.PrimaryScreen.Bounds.Width == 240) && (Screen.PrimaryScreen.Bounds.Height == 400))
+                    {
+                        box.Location = new System.Drawing.Point(0, 0);
+                        box.Size = new System.Drawing.Size(240, 240);
+                    }
+                    else if ((Screen.PrimaryScreen.Bounds.Width == 400) && (Screen.PrimaryScreen.Bounds.Height == 240))
+                    {
+                        box.Location = new System.Drawing.Point(0, 0);
+                        box.Size = new System.Drawing.Size(400, 80);
+                    }
+                    else if ((Screen.PrimaryScreen.Bounds.Width == 320) && (Screen.PrimaryScreen.Bounds.Height == 320))
+                    {
+                        box.Location = new System.Drawing.Point(0, 0);
+                        box.Size = new System.Drawing.Size(320, 120);
+                    }
+                    else if ((Screen.PrimaryScreen.Bounds.Width == 480) && (Screen.PrimaryScreen.Bounds.Height == 640))
+                    {
+                        box.Location = new System.Drawing.Point(0, 0);
+                        box.Size = new System.Drawing.Size(480, 330);
+                    }
+                    else if ((Screen.PrimaryScreen.Bounds.Width == 640) && (Screen.PrimaryScreen.Bounds.Height == 480))
+                    {
+                        box.Location = new System.Drawing.Point(0, 0);
+                        box.Size = new System.Drawing.Size(640, 170);
+                    }
+                    else if ((Screen.PrimaryScreen.Bounds.Width == 480) && (Screen.PrimaryScreen.Bounds.Height == 800))
+                    {
+                        box.Location = new System.Drawing.Point(0, 0);
+                        box.Size = new System.Drawing.Size(480, 490);
+                    }
+                    else if ((Screen.PrimaryScreen.Bounds.Width == 800) && (Screen.PrimaryScreen.Bounds.Height == 480))
+                    {
+                        box.Location = new System.Drawing.Point(0, 0);
+                        box.Size = new System.Drawing.Size(800, 172);
+                    }
+                    box.ItemHeight = itemSize;
+                    box.SpaceBetweenIconAndText = spaceBetweenIconAndText;
+                    box.Font = itemFont;
+                    box.MoveThreshold = 15;
+                    box.ShowCategoryIcons = true;
+                    box.ShowIcons = true;
+                    box.ShowSubText = false;
+                    box.SpaceBetweenCategoryIconAndText = 0;
+                    box.TextColor = Color.Black;
+                    box.TextColorSelected = Color.Black;
+                    box.VerticalAlignment = StringAlignment.Center;
+                    box.Visible = true;
+                    box.Enabled = true;
+                    box.ItemClick += new TouchListBox.OnItemClick(this.touchListBox1_ItemClick);
+                    box.MouseDown += new MouseEventHandler(this.touchListBox1_OnMouseDown);
+                    box.MouseUp += new MouseEventHandler(this.touchListBox1_OnMouseUp);
+                    page.Controls.Add(box);
+                }
+                foreach (DataRow row2 in this.itemsTable.Rows)
+                {
+                    foreach (TabPage page2 in this.tabControl1.TabPages)
+                    {
+                        if (page2.Text == row2["Category"].ToString())
+                        {
+                            // As in openCart, the tab is selected first because items go into the
+                            // selected tab.
+                            this.tabControl1.SelectedIndex = this.tabControl1.TabPages.IndexOf(page2);
+                            // retainMasterListMarkedStatus is separate from the normal list
+                            // setting, so ticks can be kept for one list kind and dropped for the
+                            // other.
+                            switch (retainMasterListMarkedStatus)
+                            {
+                                case "0":
+                                    this.addNewItemToCart(row2["Item"].ToString(), true, false);
+                                    break;
+
+                                case "1":
+                                    switch (row2["Status"].ToString())
+                                    {
+                                        case "0":
+                                            this.addNewItemToCart(row2["Item"].ToString(), true, false);
+                                            break;
+
+                                        case "1":
+                                            this.addNewItemToCart(row2["Item"].ToString(), true, true);
+                                            break;
+                                    }
+                                    break;
+                            }
+                        }
+                    }
+                }
+                box = null;
+                foreach (Control control in this.tabControl1.TabPages[this.tabControl1.SelectedIndex].Controls)
+                {
+                    if (control.GetType().ToString() != "mirabyte.Mobile.TouchControls.TouchListBox")
+                    {
+                        continue;
+                    }
+                    box = (TouchListBox) control;
+                    box.UpdateList(true);
+                }
+                reader.Close();
+                stream.Close();
+                this.tabControl1.SelectedIndex = 0;
+                // The master list is flagged open even when it has no items.
+                isMasterListOpen = true;
+            }
+            else
+            {
+                // No master file is available, so an empty cart with a "Master" tab is set up and
+                // the selection count starts at 0.
+                this.clearCart("Master");
+                isMasterListOpen = true;
+                numberOfMasterListItemsSelected = 0;
+            }
+        }
+    }
+}
