@@ -16,10 +16,9 @@ namespace Shopping_Cart
                 // The license key is set first, before any touch control below is configured.
                 mirabyte.Mobile.TouchControls.LicenseManager.Instance.LicenseKey = "YOUR-LICENSE-KEY";
 
-                // The base folder is cut at the last backslash, so it has no trailing separator,
-                // and line 27 adds "\Lists\" itself. A code base with no backslash gives an index
-                // of -1, Substring then throws, and the catch block below ends the whole load.
-                applicationLocation = Assembly.GetExecutingAssembly().GetName().CodeBase.ToString().Substring(0, (Assembly.GetExecutingAssembly().GetName().CodeBase.ToString().LastIndexOf("\\")));
+                // The base folder is the assembly's folder cut at the last separator, so it has no
+                // trailing separator, and the first-run block adds "/Lists/" itself.
+                applicationLocation = Assembly.GetExecutingAssembly().Location.Substring(0, (Assembly.GetExecutingAssembly().Location.LastIndexOf(System.IO.Path.DirectorySeparatorChar)));
 
                 // Only a stored value of exactly 1 runs the first-run block. Any other number
                 // skips it and keeps whatever folder and sizes are already stored. A value that is
@@ -27,7 +26,7 @@ namespace Shopping_Cart
                 firstRun = Convert.ToInt32(readRegistry(@"Software\Fendalor Solutions\Shopping Cart", "FirstRun"));
                 if (firstRun == 1)
                 {
-                    writeRegistry(@"Software\Fendalor Solutions\Shopping Cart\", "DefaultSaveOpenFolder", applicationLocation + @"\Lists\", false);
+                    writeRegistry(@"Software\Fendalor Solutions\Shopping Cart\", "DefaultSaveOpenFolder", applicationLocation + System.IO.Path.DirectorySeparatorChar + "Lists" + System.IO.Path.DirectorySeparatorChar, false);
                     // The folder is read back from the registry instead of reusing the local
                     // string, so later code sees the value as stored.
                     defaultSaveOpenFolder = readRegistry(@"Software\Fendalor Solutions\Shopping Cart\", "DefaultSaveOpenFolder");

@@ -221,11 +221,11 @@ namespace Shopping_Cart
                         for (int i = 0; i < touchListBox.Items.Count; i++)
                         {
                             // Checked state is recovered from the file name of the item's icon
-                            // path, taking the part after the last backslash. It works because
+                            // path, taking the part after the last separator. It works because
                             // iconChecked and iconUnchecked end in "checked.png" and
                             // "unchecked.png". An icon with any other name adds no third field to
                             // the line.
-                            checkedIcon = touchListBox.Items[i].ItemIcon.Substring(touchListBox.Items[i].ItemIcon.LastIndexOf("\\") + 1);
+                            checkedIcon = touchListBox.Items[i].ItemIcon.Substring(touchListBox.Items[i].ItemIcon.LastIndexOf(Path.DirectorySeparatorChar) + 1);
                             // Each saved line has the form "Category||ItemText||0" or
                             // "Category||ItemText||1", so item texts containing "||" would split
                             // wrongly when loaded. For example, "General||Milk||1" is a checked
@@ -259,7 +259,7 @@ namespace Shopping_Cart
                         // The automatic file name comes from the current date and time, with "/"
                         // and ":" replaced by "-" because they cannot appear in a file name. The
                         // folder value is joined directly to it, so DefaultSaveOpenFolder must end
-                        // with a backslash.
+                        // with a separator.
                         fileNameToSave = defaultSaveOpenFolder + DateTime.Now.ToString().Replace("/", "-").Replace(":", "-") + ".txt";
                     }
                     else

@@ -43,7 +43,7 @@ namespace Shopping_Cart
                         int num2;
                         for (num2 = 0; num2 < box.Items.Count; num2++)
                         {
-                            str2 = box.Items[num2].ItemIcon.Substring(box.Items[num2].ItemIcon.LastIndexOf(@"\") + 1);
+                            str2 = box.Items[num2].ItemIcon.Substring(box.Items[num2].ItemIcon.LastIndexOf(Path.DirectorySeparatorChar) + 1);
                             text = text + page.Text;
                             text = text + "||" + box.Items[num2].Text;
                             // Any other icon name writes no status field. The line then ends as
@@ -80,7 +80,7 @@ namespace Shopping_Cart
                 writer.Write(text);
                 writer.Close();
                 stream.Close();
-                this.writeRegistry(@"Software\Fendalor Solutions\Shopping Cart\", "MasterListFile", masterListFile, false);
+                writeRegistry(@"Software\Fendalor Solutions\Shopping Cart\", "MasterListFile", masterListFile, false);
             }
             else
             {
@@ -102,7 +102,7 @@ namespace Shopping_Cart
                     stream2.Close();
                     // The chosen file becomes the master list, so later saves take the overwrite
                     // branch without asking again.
-                    this.writeRegistry(@"Software\Fendalor Solutions\Shopping Cart\", "MasterListFile", str4, false);
+                    writeRegistry(@"Software\Fendalor Solutions\Shopping Cart\", "MasterListFile", str4, false);
                     masterListFile = str4;
                 }
                 saveForm.Dispose();
@@ -162,7 +162,7 @@ namespace Shopping_Cart
                 // A saved list starts with this header, and its item lines begin on the next line.
                 if (str3 == ";Shopping Cart v 4.0 saved cart file")
                 {
-                    this.writeRegistry(@"Software\Fendalor Solutions\Shopping Cart\", "LastFile", currentOpenedFileName, false);
+                    writeRegistry(@"Software\Fendalor Solutions\Shopping Cart\", "LastFile", currentOpenedFileName, false);
                     lastFile = currentOpenedFileName;
                     str = "4.0";
                     obj2 = reader.ReadLine();
@@ -172,9 +172,9 @@ namespace Shopping_Cart
                     System.Windows.Forms.MessageBox.Show(@"You attempted to open a master list file as a normal list. Please use the open master list menu option instead.", "Note", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
                     // LastFile is cleared only when it points at this master file, so startup does
                     // not keep reopening it as a normal list.
-                    if (this.readRegistry(@"Software\Fendalor Solutions\Shopping Cart\", "LastFile") == currentOpenedFileName)
+                    if (readRegistry(@"Software\Fendalor Solutions\Shopping Cart\", "LastFile") == currentOpenedFileName)
                     {
-                        this.writeRegistry(@"Software\Fendalor Solutions\Shopping Cart\", "LastFile", "", false);
+                        writeRegistry(@"Software\Fendalor Solutions\Shopping Cart\", "LastFile", "", false);
                     }
                     reader.Close();
                     stream.Close();
@@ -182,7 +182,7 @@ namespace Shopping_Cart
                 }
                 else
                 {
-                    this.writeRegistry(@"Software\Fendalor Solutions\Shopping Cart\", "LastFile", currentOpenedFileName, false);
+                    writeRegistry(@"Software\Fendalor Solutions\Shopping Cart\", "LastFile", currentOpenedFileName, false);
                     lastFile = currentOpenedFileName;
                     // With no known header this is a plain list, and the first line is already an
                     // item.
@@ -366,7 +366,7 @@ namespace Shopping_Cart
                     // A file with no item lines resets to a single "General" tab and stops being
                     // the startup file.
                     this.clearCart("General");
-                    this.writeRegistry(@"Software\Fendalor Solutions\Shopping Cart\", "LastFile", "", false);
+                    writeRegistry(@"Software\Fendalor Solutions\Shopping Cart\", "LastFile", "", false);
                 }
                 reader.Close();
                 stream.Close();
@@ -414,7 +414,7 @@ namespace Shopping_Cart
             {
                 // The registry and masterListFile are set before the header is checked. A
                 // wrong-kind file is undone below only if the registry still names it.
-                this.writeRegistry(@"Software\Fendalor Solutions\Shopping Cart\", "MasterListFile", str2, false);
+                writeRegistry(@"Software\Fendalor Solutions\Shopping Cart\", "MasterListFile", str2, false);
                 masterListFile = str2;
                 FileStream stream = new FileStream(str2, FileMode.Open, FileAccess.Read);
                 StreamReader reader = new StreamReader((Stream) stream);
@@ -442,9 +442,9 @@ namespace Shopping_Cart
                 else if (str3 == ";Shopping Cart v 4.0 saved cart file")
                 {
                     System.Windows.Forms.MessageBox.Show(@"You attempted to open a regular list file as a master list. Please create or open a master list instead.", "Note", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
-                    if (this.readRegistry(@"Software\Fendalor Solutions\Shopping Cart\", "MasterListFile") == fileName)
+                    if (readRegistry(@"Software\Fendalor Solutions\Shopping Cart\", "MasterListFile") == fileName)
                     {
-                        this.writeRegistry(@"Software\Fendalor Solutions\Shopping Cart\", "MasterListFile", "", false);
+                        writeRegistry(@"Software\Fendalor Solutions\Shopping Cart\", "MasterListFile", "", false);
                     }
                     reader.Close();
                     stream.Close();

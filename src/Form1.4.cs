@@ -64,7 +64,7 @@ namespace Shopping_Cart
 					else  // place items in proper place in list based on checked or unchecked status.
 					{
 						// Finds the first checked item so a new item can go just above it. Items
-						// are told apart by the file name after the last backslash of their icon
+						// are told apart by the file name after the last separator of their icon
 						// path. For example, a list of U,U,C,C gives HowMuchToMoveDown = 2, and
 						// with "0" the list becomes U,U,new,C,C.
 						int HowMuchToMoveDown = 0;
@@ -75,12 +75,12 @@ namespace Shopping_Cart
 						for (int i = 0; i < iList.Items.Count; i++)
 						{
 							// Find checked item
-							if (iList.Items[i].ItemIcon.Substring(iList.Items[i].ItemIcon.LastIndexOf(@"\")+1) == "checked.png")
+							if (iList.Items[i].ItemIcon.Substring(iList.Items[i].ItemIcon.LastIndexOf(System.IO.Path.DirectorySeparatorChar)+1) == "checked.png")
 							{
 								HowMuchToMoveDown = i;
 								break;
 							}
-							if (iList.Items[i].ItemIcon.Substring(iList.Items[i].ItemIcon.LastIndexOf(@"\")+1) == "unchecked.png")
+							if (iList.Items[i].ItemIcon.Substring(iList.Items[i].ItemIcon.LastIndexOf(System.IO.Path.DirectorySeparatorChar)+1) == "unchecked.png")
 							{
 								inCheckedArea = false;
 							}
@@ -99,7 +99,7 @@ namespace Shopping_Cart
 						}
 						else
 						{
-							if (iList.Items[HowMuchToMoveDown-1].ItemIcon.Substring(iList.Items[HowMuchToMoveDown-1].ItemIcon.LastIndexOf(@"\")+1) == "checked.png")
+							if (iList.Items[HowMuchToMoveDown-1].ItemIcon.Substring(iList.Items[HowMuchToMoveDown-1].ItemIcon.LastIndexOf(System.IO.Path.DirectorySeparatorChar)+1) == "checked.png")
 							{
 								if (addNewItemsToTop =="0")
 									iList.Items.Insert(HowMuchToMoveDown-1,_item);
@@ -309,7 +309,7 @@ namespace Shopping_Cart
 						{
 							itemToDelete = new TouchListBox.TouchListItem();
 							itemToDelete = (TouchListBox.TouchListItem)iList.Items[iList.SelectedIndex];
-							string iconName =  itemToDelete.ItemIcon.Substring(itemToDelete.ItemIcon.LastIndexOf(@"\")+1);
+							string iconName =  itemToDelete.ItemIcon.Substring(itemToDelete.ItemIcon.LastIndexOf(System.IO.Path.DirectorySeparatorChar)+1);
 
 							MenuItem m_miItem = new MenuItem();
 							m_miItem.Text = itemContextMenuItemL +": "+iList.Items[iList.SelectedIndex].Text;

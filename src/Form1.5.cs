@@ -118,6 +118,26 @@ namespace Shopping_Cart
             }
         }
 
+        private void itemEntry_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            // The Enter that itemEntry_KeyDown has acted on goes no further.
+            if (e.KeyChar == (char)Keys.Enter)
+            {
+                e.Handled = true;
+            }
+        }
+
+        private void addItemToCart_Click(object sender, EventArgs e)
+        {
+            // A short tap has already added the item on the press (CheckContext1) and emptied
+            // the entry box, and a press that showed the category menu adds nothing.
+            if (!m_justDidContext && itemEntry.Text != "")
+            {
+                addNewItemToCart(itemEntry.Text, false, false);
+            }
+            m_justDidContext = false;
+        }
+
         private void exitMenu_Click(object sender, EventArgs e)
         {
             try
@@ -533,10 +553,10 @@ namespace Shopping_Cart
                         }
                     }
                     string listItemText = listbox.Items[listbox.SelectedIndex].Text;
-                    // ItemIcon holds a path, and only the file name after the last backslash is
-                    // compared. With no backslash, LastIndexOf returns -1, so the whole string is
+                    // ItemIcon holds a path, and only the file name after the last separator is
+                    // compared. With no separator, LastIndexOf returns -1, so the whole string is
                     // used.
-                    string listItemIcon = listbox.Items[listbox.SelectedIndex].ItemIcon.Substring(listbox.Items[listbox.SelectedIndex].ItemIcon.LastIndexOf("\\") + 1);
+                    string listItemIcon = listbox.Items[listbox.SelectedIndex].ItemIcon.Substring(listbox.Items[listbox.SelectedIndex].ItemIcon.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1);
 
                     if (isMasterListOpen)
                     {
@@ -600,12 +620,12 @@ namespace Shopping_Cart
                                     // comes before it. Category items affect neither value.
                                     for (int j = 0; j < listbox.Items.Count; j++)
                                     {
-                                        if (listbox.Items[j].ItemIcon.Substring(listbox.Items[j].ItemIcon.LastIndexOf("\\") + 1) == "checked.png")
+                                        if (listbox.Items[j].ItemIcon.Substring(listbox.Items[j].ItemIcon.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1) == "checked.png")
                                         {
                                             firstCheckedItemIndex = j;
                                             break;
                                         }
-                                        else if (listbox.Items[j].ItemIcon.Substring(listbox.Items[j].ItemIcon.LastIndexOf("\\") + 1) == "unchecked.png")
+                                        else if (listbox.Items[j].ItemIcon.Substring(listbox.Items[j].ItemIcon.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1) == "unchecked.png")
                                         {
                                             allMarkedItemsChecked = false;
                                         }
@@ -631,7 +651,7 @@ namespace Shopping_Cart
                                     }
                                     else
                                     {
-                                        if (listbox.Items[firstCheckedItemIndex - 1].ItemIcon.Substring(listbox.Items[firstCheckedItemIndex - 1].ItemIcon.LastIndexOf("\\") + 1) == "checked.png")
+                                        if (listbox.Items[firstCheckedItemIndex - 1].ItemIcon.Substring(listbox.Items[firstCheckedItemIndex - 1].ItemIcon.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1) == "checked.png")
                                         {
                                             listbox.Items.Insert(firstCheckedItemIndex - 1, tli);
                                         }

@@ -32,9 +32,9 @@ namespace Shopping_Cart
                     }
 
                     string itemText = TLB.Items[SelectedIndex].Text;
-                    // Icons are compared by file name only, the part after the last backslash, so
+                    // Icons are compared by file name only, the part after the last separator, so
                     // the folder they are loaded from does not matter.
-                    String itemIconName = TLB.Items[SelectedIndex].ItemIcon.Substring(TLB.Items[SelectedIndex].ItemIcon.LastIndexOf("\\") + 1);
+                    String itemIconName = TLB.Items[SelectedIndex].ItemIcon.Substring(TLB.Items[SelectedIndex].ItemIcon.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1);
 
                     if (isMasterListOpen)
                     {
@@ -98,7 +98,7 @@ namespace Shopping_Cart
                                     // The first "checked.png" found marks where the checked block
                                     // starts; idx stays 0 if there is none or if it starts at the
                                     // top.
-                                    if (TLB.Items[k].ItemIcon.Substring(TLB.Items[k].ItemIcon.LastIndexOf("\\") + 1) == "checked.png")
+                                    if (TLB.Items[k].ItemIcon.Substring(TLB.Items[k].ItemIcon.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1) == "checked.png")
                                     {
                                         idx = k;
                                         break;
@@ -108,7 +108,7 @@ namespace Shopping_Cart
                                         // An unchecked item above the checked block means the list
                                         // has unchecked items, so the un-ticked item cannot simply
                                         // go to the top.
-                                        if (TLB.Items[k].ItemIcon.Substring(TLB.Items[k].ItemIcon.LastIndexOf("\\") + 1) == "unchecked.png") move = false;
+                                        if (TLB.Items[k].ItemIcon.Substring(TLB.Items[k].ItemIcon.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1) == "unchecked.png") move = false;
                                     }
                                 }
                                 TLB.Items.Remove(TLB.Items[SelectedIndex]);
@@ -135,7 +135,7 @@ namespace Shopping_Cart
                                         // starts at idx - 1; for example, with items [A,
                                         // B(checked), C(checked)] and C tapped, idx is 1 and B
                                         // stays at 1, so the un-ticked item goes in at 1.
-                                        if (TLB.Items[idx - 1].ItemIcon.Substring(TLB.Items[idx - 1].ItemIcon.LastIndexOf("\\") + 1) == "checked.png")
+                                        if (TLB.Items[idx - 1].ItemIcon.Substring(TLB.Items[idx - 1].ItemIcon.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1) == "checked.png")
                                         {
                                             TLB.Items.Insert(idx - 1, tl);
                                         }
@@ -375,7 +375,7 @@ namespace Shopping_Cart
                     DataRow dr;
                     dr = itemsTable.NewRow();
                     dr["Item"] = tli.Text;
-                    dr["Status"] = tli.ItemIcon.Substring(tli.ItemIcon.LastIndexOf("\\") + 1);
+                    dr["Status"] = tli.ItemIcon.Substring(tli.ItemIcon.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1);
                     itemsTable.Rows.Add(dr);
                 }
 
@@ -443,7 +443,7 @@ namespace Shopping_Cart
                     DataRow dr;
                     dr = itemsTable.NewRow();
                     dr["Item"] = tli.Text;
-                    dr["Status"] = tli.ItemIcon.Substring(tli.ItemIcon.LastIndexOf("\\") + 1);
+                    dr["Status"] = tli.ItemIcon.Substring(tli.ItemIcon.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1);
                     itemsTable.Rows.Add(dr);
                 }
 

@@ -51,9 +51,9 @@ namespace Shopping_Cart
                         // through the list box found on an earlier tab.
                         foreach (TouchListBox.TouchListItem item in listBox1.Items)
                         {
-                            // Only the icon's file name after the last backslash is compared, so
+                            // Only the icon's file name after the last separator is compared, so
                             // an item counts as ticked whatever folder its checked.png comes from.
-                            file = item.ItemIcon.Substring(item.ItemIcon.LastIndexOf("\\") + 1);
+                            file = item.ItemIcon.Substring(item.ItemIcon.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1);
                             switch (file)
                             {
                                 case "checked.png":

@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Resources;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 namespace Shopping_Cart
@@ -31,6 +32,47 @@ namespace Shopping_Cart
 			public Point ptDown;
 			public int dwFlags;
 
+		}
+
+		private const int SHRG_RETURNCMD = 0x00000001;
+		private const int GN_CONTEXTMENU = 1000;
+
+		[DllImport("aygshell.dll")]
+		private static extern int SHRecognizeGesture(ref SHRGINFO shrg);
+
+		private event ContextPopupEventHandler BeforeContextPopup;
+		private event ContextPopupEventHandler ContextPopup;
+		private event ContextPopupEventHandler ContextClose;
+
+		/// <summary>
+		/// Asks the shell whether the press at x, y on hwnd is a tap-and-hold.
+		/// </summary>
+		private bool RecognizeGesture(IntPtr hwnd, int x, int y)
+		{
+			SHRGINFO shrg = new SHRGINFO();
+			shrg.cbSize = Marshal.SizeOf(shrg);
+			shrg.hwndClient = hwnd;
+			shrg.ptDown = new Point(x, y);
+			shrg.dwFlags = SHRG_RETURNCMD;
+			return SHRecognizeGesture(ref shrg) == GN_CONTEXTMENU;
+		}
+
+		protected void OnBeforeContextPopup(ContextPopupEventArgs e)
+		{
+			if (BeforeContextPopup != null)
+				BeforeContextPopup(this, e);
+		}
+
+		protected void OnContextPopup(ContextPopupEventArgs e)
+		{
+			if (ContextPopup != null)
+				ContextPopup(this, e);
+		}
+
+		protected void OnContextClose(ContextPopupEventArgs e)
+		{
+			if (ContextClose != null)
+				ContextClose(this, e);
 		}
 
 		public static mirabyte.Mobile.TouchControls.TouchListBox.TouchListItem itemToDelete = null;		

@@ -9,6 +9,110 @@ namespace Shopping_Cart
 {
     public partial class Form1 : Form
     {
+        // Settings read by getStartupSettings, kept as the registry's strings ("1" is on).
+        public static string applicationLocation;
+        public static string defaultSaveOpenFolder;
+        public static string overwriteAutomatically;
+        public static string promptToSaveOnExitWithNonEmptyCart;
+        public static string saveOpenedFileAutomaticallyUponExit;
+        public static bool isMasterListOpen;
+        public static Form2 settingsForm;
+        public static Bitmap labelBackground;
+        private string multiColorFonts;
+        private string strikethroughText;
+        private string openLastFileAutomatically;
+        private string retainMarkedStatus;
+        private string moveMarkedItemsToBottomOfList;
+        private string overwriteAndSaveOpenedFileWithoutPrompting;
+        private string showSIPAutomaticallyOnStartup;
+        private string showSIPAutomaticallyWhenEntering;
+        private string addNewItemsToTop;
+        private string clearListWithoutPrompting;
+        private string longPressHoldToCheckItems;
+        private string retainMasterListMarkedStatus;
+        private string showUserFriendlyInterface;
+        private string saveNewListAutomatically;
+        private string languagePath;
+        private string lastFile;
+        private string masterListFile;
+        private string currentOpenedFileName = "";
+        private int checkedItemColorR;
+        private int checkedItemColorG;
+        private int checkedItemColorB;
+        private int uncheckedItemColorR;
+        private int uncheckedItemColorG;
+        private int uncheckedItemColorB;
+        private int itemSize;
+        private int itemFontSize;
+        private int tabFontSize;
+        private int spaceBetweenIconAndText;
+        private int firstRun;
+        private Font itemFont;
+        private Font tabFont;
+        private Bitmap backgroundPortrait;
+        private Bitmap backgroundLandscape;
+        private Bitmap itemChecked;
+        private Bitmap itemUnChecked;
+        private string iconChecked;
+        private string iconUnchecked;
+        private System.Data.DataTable itemsTable;
+        private Form4 saveForm;
+        private Form5 openForm;
+        private Form6 helpForm;
+        private ContextMenu m_context;
+        private bool m_justDidContext;
+
+        // Texts of the language file, filled by getLanguage.
+        private string mainMenuL;
+        private string itemsMenuL;
+        private string sortMenuL;
+        private string sortListAscendingMenuItemL;
+        private string sortListDescendingMenuItemL;
+        private string markMenuL;
+        private string markAllMenuItemL;
+        private string markNoneMenuItemL;
+        private string deleteAllMarkedMenuItemL;
+        private string categoriesMenuItemL;
+        private string addNewCategoryMenuItemL;
+        private string renameCurrentCategoryMenuItemL;
+        private string removeCurrentCategoryMenuItemL;
+        private string masterListMenuItemL;
+        private string masterListOpenMenuItemL;
+        private string masterListSaveMenuItemL;
+        private string masterListCreateMenuItemL;
+        private string masterListAddSelectedMenuItemL;
+        private string listMenuL;
+        private string listOpenMenuItemL;
+        private string listSaveMenuItemL;
+        private string listSaveAsMenuItemL;
+        private string listClearMenuItemL;
+        private string helpMenuL;
+        private string helpAboutMenuItemL;
+        private string helpHowDoIMenuItemL;
+        private string settingsMenuItemL;
+        private string exitMenuL;
+        private string itemContextMenuItemL;
+        private string copyItemContextMenuItemL;
+        private string deleteItemL;
+        private string duplicateItemL;
+        private string renameItemL;
+        private string checkItemContextMenuItemL;
+        private string uncheckItemContextMenuItemL;
+        private string moveUpItemContextMenuItemL;
+        private string moveDownItemContextMenuItemL;
+        private string categoryContextMenuItemL;
+        private string renameCategoryContextMenuItemL;
+        private string addNewCategoryContextMenuItemL;
+        private string enterNewShoppingItemL;
+        private string addL;
+        private string itemListL;
+        private string statusL;
+
+        public Form1()
+        {
+            InitializeComponent();
+        }
+
         public void getStartupSettings()
         {
             // Flags are kept as the registry's string form, so code compares them with "1". Only
@@ -25,8 +129,8 @@ namespace Shopping_Cart
             uncheckedItemColorG = Convert.ToInt32(readRegistry("Software\\Fendalor Solutions\\Shopping Cart\\UncheckedItemColor", "G"));
             uncheckedItemColorB = Convert.ToInt32(readRegistry("Software\\Fendalor Solutions\\Shopping Cart\\UncheckedItemColor", "B"));
             // The Language value names a file without its extension under the Languages folder,
-            // for example "English" gives "Languages\English.txt".
-            languagePath = applicationLocation + "\\Languages\\" + readRegistry("Software\\Fendalor Solutions\\Shopping Cart", "Language") + ".txt";
+            // for example "English" gives "Languages/English.txt".
+            languagePath = applicationLocation + Path.DirectorySeparatorChar + "Languages" + Path.DirectorySeparatorChar + readRegistry("Software\\Fendalor Solutions\\Shopping Cart", "Language") + ".txt";
             openLastFileAutomatically = readRegistry("Software\\Fendalor Solutions\\Shopping Cart", "OpenLastFileAutomatically");
             lastFile = readRegistry("Software\\Fendalor Solutions\\Shopping Cart", "LastFile");
             masterListFile = readRegistry("Software\\Fendalor Solutions\\Shopping Cart", "MasterListFile");
@@ -57,47 +161,47 @@ namespace Shopping_Cart
             // at its previous value, and the bitmaps below are loaded from there.
             if ((Screen.PrimaryScreen.Bounds.Width == 240) && (Screen.PrimaryScreen.Bounds.Height == 320))
             {
-                imageLocation = applicationLocation + "\\Images\\240x320\\";
+                imageLocation = applicationLocation + Path.DirectorySeparatorChar + "Images" + Path.DirectorySeparatorChar + "240x320" + Path.DirectorySeparatorChar;
             }
             // This starts a new if chain. The 240x320 match above is not overridden, because none
             // of these branches match that size.
             if ((Screen.PrimaryScreen.Bounds.Width == 320) && (Screen.PrimaryScreen.Bounds.Height == 240))
             {
-                imageLocation = applicationLocation + "\\Images\\240x320\\";
+                imageLocation = applicationLocation + Path.DirectorySeparatorChar + "Images" + Path.DirectorySeparatorChar + "240x320" + Path.DirectorySeparatorChar;
             }
             else if ((Screen.PrimaryScreen.Bounds.Width == 320) && (Screen.PrimaryScreen.Bounds.Height == 320))
             {
-                imageLocation = applicationLocation + "\\Images\\320x320\\";
+                imageLocation = applicationLocation + Path.DirectorySeparatorChar + "Images" + Path.DirectorySeparatorChar + "320x320" + Path.DirectorySeparatorChar;
             }
             else if ((Screen.PrimaryScreen.Bounds.Width == 240) && (Screen.PrimaryScreen.Bounds.Height == 400))
             {
-                imageLocation = applicationLocation + "\\Images\\240x400\\";
+                imageLocation = applicationLocation + Path.DirectorySeparatorChar + "Images" + Path.DirectorySeparatorChar + "240x400" + Path.DirectorySeparatorChar;
             }
             else if ((Screen.PrimaryScreen.Bounds.Width == 400) && (Screen.PrimaryScreen.Bounds.Height == 240))
             {
-                imageLocation = applicationLocation + "\\Images\\240x400\\";
+                imageLocation = applicationLocation + Path.DirectorySeparatorChar + "Images" + Path.DirectorySeparatorChar + "240x400" + Path.DirectorySeparatorChar;
             }
             else if ((Screen.PrimaryScreen.Bounds.Width == 480) && (Screen.PrimaryScreen.Bounds.Height == 640))
             {
-                imageLocation = applicationLocation + "\\Images\\480x640\\";
+                imageLocation = applicationLocation + Path.DirectorySeparatorChar + "Images" + Path.DirectorySeparatorChar + "480x640" + Path.DirectorySeparatorChar;
             }
             else if ((Screen.PrimaryScreen.Bounds.Width == 640) && (Screen.PrimaryScreen.Bounds.Height == 480))
             {
-                imageLocation = applicationLocation + "\\Images\\480x640\\";
+                imageLocation = applicationLocation + Path.DirectorySeparatorChar + "Images" + Path.DirectorySeparatorChar + "480x640" + Path.DirectorySeparatorChar;
             }
             else if ((Screen.PrimaryScreen.Bounds.Width == 480) && (Screen.PrimaryScreen.Bounds.Height == 800))
             {
-                imageLocation = applicationLocation + "\\Images\\480x800\\";
+                imageLocation = applicationLocation + Path.DirectorySeparatorChar + "Images" + Path.DirectorySeparatorChar + "480x800" + Path.DirectorySeparatorChar;
             }
             else if ((Screen.PrimaryScreen.Bounds.Width == 800) && (Screen.PrimaryScreen.Bounds.Height == 480))
             {
-                imageLocation = applicationLocation + "\\Images\\480x800\\";
+                imageLocation = applicationLocation + Path.DirectorySeparatorChar + "Images" + Path.DirectorySeparatorChar + "480x800" + Path.DirectorySeparatorChar;
             }
-            // The background paths add an extra backslash after imageLocation, which already ends
+            // The background paths add an extra separator after imageLocation, which already ends
             // in one. Each resolution folder needs Portrait and Landscape subfolders holding
             // background.png.
-            backgroundPortrait = new Bitmap(imageLocation + "\\Portrait\\background.png");
-            backgroundLandscape = new Bitmap(imageLocation + "\\Landscape\\background.png");
+            backgroundPortrait = new Bitmap(imageLocation + Path.DirectorySeparatorChar + "Portrait" + Path.DirectorySeparatorChar + "background.png");
+            backgroundLandscape = new Bitmap(imageLocation + Path.DirectorySeparatorChar + "Landscape" + Path.DirectorySeparatorChar + "background.png");
             labelBackground = new Bitmap(imageLocation + "label_background.png");
             itemUnChecked = new Bitmap(imageLocation + "unchecked.png");
             itemChecked = new Bitmap(imageLocation + "checked.png");
@@ -235,7 +339,9 @@ namespace Shopping_Cart
         {
             string registryValue = "";
             RegistryKey registryGet;
-            registryGet = Registry.LocalMachine.OpenSubKey(registryPath);
+            // A trailing backslash is dropped: Mono caches each key by the name it was opened
+            // with, so "Key\" and "Key" would hold two copies of the same values.
+            registryGet = Registry.LocalMachine.OpenSubKey(registryPath.TrimEnd('\\'));
             registryValue = registryGet.GetValue(registryKey).ToString();
             return registryValue;
         }
@@ -247,7 +353,7 @@ namespace Shopping_Cart
         {
             RegistryKey registryWrite;
             bool trueDWord = true;
-            registryWrite = Registry.LocalMachine.OpenSubKey(registryPath, true);
+            registryWrite = Registry.LocalMachine.OpenSubKey(registryPath.TrimEnd('\\'), true);
             switch (dWord)
             {
                 case false:
