@@ -565,7 +565,7 @@ namespace Shopping_Cart
             // Form2
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(192F, 192F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             resources.ApplyResources(this, "$this");
             this.Controls.Add(this.panel1);
             this.Controls.Add(this.settingsTree);
@@ -1558,7 +1558,7 @@ namespace Shopping_Cart
                     detailLabel.Text = "Select an alternate language.";
                     detailLabel.Visible = true;
                     langSetting.Visible = true;
-                    DirectoryInfo di = new DirectoryInfo(Form1.applicationLocation + "\\Languages\\");
+                    DirectoryInfo di = new DirectoryInfo(Form1.applicationLocation + Path.DirectorySeparatorChar + "Languages" + Path.DirectorySeparatorChar);
                     foreach (FileInfo fi in di.GetFiles())
                     {
                         string fileName = fi.Name.Replace(".txt", "");

@@ -73,7 +73,7 @@ namespace Shopping_Cart
                 // The designer already adds a "My Device" node. Clearing first keeps the root from
                 // appearing twice.
                 this.treeView1.Nodes.Clear();
-                string directoryValue = @"\";
+                string directoryValue = Path.DirectorySeparatorChar.ToString();
                 System.Windows.Forms.TreeNode node = new System.Windows.Forms.TreeNode("My Device") {
                     ImageIndex = 0,
                     SelectedImageIndex = 0
@@ -112,6 +112,7 @@ namespace Shopping_Cart
             this.treeView1.Indent = 0x23;
             this.treeView1.Location = new Point(0, 0x3b);
             this.treeView1.Name = "treeView1";
+            this.treeView1.PathSeparator = Path.DirectorySeparatorChar.ToString();
             this.treeView1.Nodes.AddRange(new System.Windows.Forms.TreeNode[] { new System.Windows.Forms.TreeNode("My Device", 0, 0) });
             this.treeView1.SelectedImageIndex = 1;
             this.treeView1.Size = new Size(480, 0x27d);
@@ -133,12 +134,13 @@ namespace Shopping_Cart
             this.label1.Size = new Size(480, 0x38);
             this.label1.Text = "Select the folder that will show as the default folder in save and open dialogs.";
             base.AutoScaleDimensions = new SizeF(192f, 192f);
-            base.AutoScaleMode = AutoScaleMode.Dpi;
+            base.AutoScaleMode = AutoScaleMode.None;
             base.AutoScroll = true;
             base.ClientSize = new Size(480, 0x2b8);
             base.Controls.Add(this.panel1);
             base.Controls.Add(this.treeView1);
             base.Location = new Point(0, 0x34);
+            base.StartPosition = FormStartPosition.Manual;
             base.Menu = this.mainMenu1;
             base.Name = "Form3";
             this.Text = "Select Folder";
@@ -149,9 +151,9 @@ namespace Shopping_Cart
 
         private void menuItem1_Click(object sender, EventArgs e)
         {
-            // FullPath joins node texts with backslashes. Dropping the root text turns "My
-            // Device\Temp" into "\Temp\", and the root itself into "\".
-            Form2.defaultOpenSaveFolder = this.treeView1.SelectedNode.FullPath.Replace("My Device", "") + @"\";
+            // FullPath joins node texts with the path separator. Dropping the root text turns "My
+            // Device/Temp" into "/Temp/", and the root itself into "/".
+            Form2.defaultOpenSaveFolder = this.treeView1.SelectedNode.FullPath.Replace("My Device", "") + Path.DirectorySeparatorChar;
             base.Close();
         }
 
@@ -170,7 +172,7 @@ namespace Shopping_Cart
                 {
                     foreach (string str in directories)
                     {
-                        this.substringDirectory = str.Substring(str.LastIndexOf('\\') + 1, (str.Length - str.LastIndexOf('\\')) - 1);
+                        this.substringDirectory = str.Substring(str.LastIndexOf(Path.DirectorySeparatorChar) + 1, (str.Length - str.LastIndexOf(Path.DirectorySeparatorChar)) - 1);
                         System.Windows.Forms.TreeNode node = new System.Windows.Forms.TreeNode(this.substringDirectory) {
                             ImageIndex = 1,
                             SelectedImageIndex = 1

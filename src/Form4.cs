@@ -177,7 +177,7 @@ namespace Shopping_Cart
 			// Form4
 			// 
 			this.AutoScaleDimensions = new System.Drawing.SizeF(192F, 192F);
-			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
 			this.AutoScroll = true;
 			this.ClientSize = new System.Drawing.Size(480, 696);
 			this.Controls.Add(this.touchListBox1);
@@ -188,6 +188,7 @@ namespace Shopping_Cart
 			this.Controls.Add(this.fileNameInput);
 			this.Controls.Add(this.label1);
 			this.Location = new System.Drawing.Point(0, 52);
+			this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
 			this.Menu = this.mainMenu1;
 			this.Name = "Form4";
 			this.Text = "Save List";
@@ -222,9 +223,9 @@ namespace Shopping_Cart
 				if (folderList.Count != 0)
 					foreach (string folder in folderList)
 					{
-						// This keeps the text after the last backslash, so "\Windows\Start Menu"
+						// This keeps the text after the last separator, so "/Windows/Start Menu"
 						// gives "Start Menu".
-						substringDirectory = folder.Substring(folder.LastIndexOf("\\") + 1, folder.Length - folder.LastIndexOf("\\") - 1);
+						substringDirectory = folder.Substring(folder.LastIndexOf(Path.DirectorySeparatorChar) + 1, folder.Length - folder.LastIndexOf(Path.DirectorySeparatorChar) - 1);
 						mirabyte.Mobile.TouchControls.TouchListBox.TouchListItem tlbItem = new mirabyte.Mobile.TouchControls.TouchListBox.TouchListItem();
 						tlbItem.Text = substringDirectory;
 						tlbItem.ItemIcon = iconDirectory;
@@ -243,7 +244,7 @@ namespace Shopping_Cart
 				if (fileList.Count != 0)
 					foreach (string file in fileList)
 					{
-						substringFile = file.Substring(file.LastIndexOf("\\") + 1, file.Length - file.LastIndexOf("\\") - 1);
+						substringFile = file.Substring(file.LastIndexOf(Path.DirectorySeparatorChar) + 1, file.Length - file.LastIndexOf(Path.DirectorySeparatorChar) - 1);
 						mirabyte.Mobile.TouchControls.TouchListBox.TouchListItem tlbItem = new mirabyte.Mobile.TouchControls.TouchListBox.TouchListItem();
 						tlbItem.Text = substringFile;
 						tlbItem.ItemIcon = iconFile;
@@ -303,7 +304,7 @@ namespace Shopping_Cart
 				{
 					foreach (string folderString in folders)
 					{
-						substringDirectory = folderString.Substring(folderString.LastIndexOf("\\") + 1, folderString.Length - folderString.LastIndexOf("\\") - 1);
+						substringDirectory = folderString.Substring(folderString.LastIndexOf(Path.DirectorySeparatorChar) + 1, folderString.Length - folderString.LastIndexOf(Path.DirectorySeparatorChar) - 1);
 
 						TreeNode myNode = new TreeNode(substringDirectory);
 						myNode.ImageIndex = 1;
@@ -315,7 +316,7 @@ namespace Shopping_Cart
 
 						foreach (string fileString in files)
 						{
-							substringFile = fileString.Substring(fileString.LastIndexOf("\\") + 1, fileString.Length - fileString.LastIndexOf("\\") - 1);
+							substringFile = fileString.Substring(fileString.LastIndexOf(Path.DirectorySeparatorChar) + 1, fileString.Length - fileString.LastIndexOf(Path.DirectorySeparatorChar) - 1);
 							TreeNode fileNode = new TreeNode(substringFile);
 							fileNode.ImageIndex = 2;
 							fileNode.SelectedImageIndex = 2;
@@ -353,7 +354,7 @@ namespace Shopping_Cart
 				}
 				else
 				{
-					currentPath = "\\";
+					currentPath = Path.DirectorySeparatorChar.ToString();
 				}
 
 				// Only these exact resolutions are re-laid out. Any other screen keeps the
@@ -453,9 +454,9 @@ namespace Shopping_Cart
 			// before the first listing. An "Access Denied" row matches neither and is ignored.
 			if (touchListBox1.Items[SelectedIndex].ItemIcon == iconDirectory)
 			{
-				// For example, "\My Documents\" plus "Lists" gives "\My Documents\Lists\". The
-				// trailing backslash is what the up button and the save path depend on.
-				currentPath = currentPath + touchListBox1.Items[SelectedIndex].Text + "\\";
+				// For example, "/My Documents/" plus "Lists" gives "/My Documents/Lists/". The
+				// trailing separator is what the up button and the save path depend on.
+				currentPath = currentPath + touchListBox1.Items[SelectedIndex].Text + Path.DirectorySeparatorChar;
 				fileSystemPath.Text = currentPath;
 				CreateFileStructure(currentPath);
 			}
@@ -467,12 +468,12 @@ namespace Shopping_Cart
 
 		private void upDirectory_Click(object sender, System.EventArgs e)
 		{
-			if (currentPath != "\\")
+			if (currentPath != Path.DirectorySeparatorChar.ToString())
 			{
-				// For example, "\My Documents\Lists\" becomes "\My Documents\Lists" and then "\My
-				// Documents\". The root guard above stops this from running on "\" itself.
+				// For example, "/My Documents/Lists/" becomes "/My Documents/Lists" and then "/My
+				// Documents/". The root guard above stops this from running on "/" itself.
 				currentPath = currentPath.Substring(0, currentPath.Length - 1);
-				currentPath = currentPath.Substring(0, currentPath.LastIndexOf("\\") + 1);
+				currentPath = currentPath.Substring(0, currentPath.LastIndexOf(Path.DirectorySeparatorChar) + 1);
 				fileSystemPath.Text = currentPath;
 				CreateFileStructure(currentPath);
 			}
@@ -480,7 +481,7 @@ namespace Shopping_Cart
 
 		private void rootDirectory_Click(object sender, System.EventArgs e)
 		{
-			currentPath = "\\";
+			currentPath = Path.DirectorySeparatorChar.ToString();
 			fileSystemPath.Text = currentPath;
 			CreateFileStructure(currentPath);
 		}
@@ -511,7 +512,7 @@ namespace Shopping_Cart
 				return;
 
 			// The two texts are joined with no separator, so this relies on the folder text ending
-			// in a backslash, as the root, up and list-click handlers keep it. For a cancelled
+			// in a separator, as the root, up and list-click handlers keep it. For a cancelled
 			// dialog the filename is empty and the folder itself is tested, which File.Exists
 			// reports as false, so no prompt appears.
 			if (File.Exists(fileSystemPath.Text + fileNameInput.Text))

@@ -41,7 +41,7 @@ namespace Shopping_Cart
 
         /// <summary>
         /// Lists the subfolders of directoryValue and then its files, each group sorted. Other code
-        /// appends names to the path, so it must end with a backslash.
+        /// appends names to the path, so it must end with a separator.
         /// </summary>
         public void CreateFileStructure(string directoryValue)
         {
@@ -56,9 +56,9 @@ namespace Shopping_Cart
                 {
                     foreach (string str2 in list)
                     {
-                        // Keeps the text after the last backslash, e.g. "\Temp\Lists" gives
+                        // Keeps the text after the last separator, e.g. "/Temp/Lists" gives
                         // "Lists" (length 11, index 5, 11 - 5 - 1 = 5 characters).
-                        this.substringDirectory = str2.Substring(str2.LastIndexOf('\\') + 1, (str2.Length - str2.LastIndexOf('\\')) - 1);
+                        this.substringDirectory = str2.Substring(str2.LastIndexOf(Path.DirectorySeparatorChar) + 1, (str2.Length - str2.LastIndexOf(Path.DirectorySeparatorChar)) - 1);
                         TouchListBox.TouchListItem item = new TouchListBox.TouchListItem
                         {
                             Text = this.substringDirectory,
@@ -77,7 +77,7 @@ namespace Shopping_Cart
                 {
                     foreach (string str2 in list2)
                     {
-                        this.substringFile = str2.Substring(str2.LastIndexOf('\\') + 1, (str2.Length - str2.LastIndexOf('\\')) - 1);
+                        this.substringFile = str2.Substring(str2.LastIndexOf(Path.DirectorySeparatorChar) + 1, (str2.Length - str2.LastIndexOf(Path.DirectorySeparatorChar)) - 1);
                         TouchListBox.TouchListItem item = new TouchListBox.TouchListItem
                         {
                             Text = this.substringFile,
@@ -145,7 +145,7 @@ namespace Shopping_Cart
                 }
                 else
                 {
-                    this.currentPath = @"\";
+                    this.currentPath = Path.DirectorySeparatorChar.ToString();
                 }
                 // Per-screen layouts. At 480x800 and any unlisted size, the designer layout stays
                 // as it is.
@@ -298,7 +298,7 @@ namespace Shopping_Cart
             this.mainMenu2.MenuItems.Add(this.menuItem1);
             this.mainMenu2.MenuItems.Add(this.menuItem2);
             base.AutoScaleDimensions = new SizeF(192f, 192f);
-            base.AutoScaleMode = AutoScaleMode.Dpi;
+            base.AutoScaleMode = AutoScaleMode.None;
             base.AutoScroll = true;
             base.ClientSize = new Size(480, 0x2b8);
             base.Controls.Add(this.touchListBox1);
@@ -309,6 +309,7 @@ namespace Shopping_Cart
             base.Controls.Add(this.fileNameInput);
             base.Controls.Add(this.label1);
             base.Location = new Point(0, 0x34);
+            base.StartPosition = FormStartPosition.Manual;
             base.Menu = this.mainMenu2;
             base.Name = "Form5";
             this.Text = "Open List";
@@ -330,7 +331,7 @@ namespace Shopping_Cart
 
         private void rootDirectory_Click(object sender, EventArgs e)
         {
-            this.currentPath = @"\";
+            this.currentPath = Path.DirectorySeparatorChar.ToString();
             this.fileSystemPath.Text = this.currentPath;
             this.CreateFileStructure(this.currentPath);
         }
@@ -341,8 +342,8 @@ namespace Shopping_Cart
             // icon, so tapping it does nothing.
             if (this.touchListBox1.Items[SelectedIndex].ItemIcon == this.iconDirectory)
             {
-                // Keeps the trailing backslash, e.g. "\Temp\" + "Lists" gives "\Temp\Lists\".
-                this.currentPath = this.currentPath + this.touchListBox1.Items[SelectedIndex].Text + @"\";
+                // Keeps the trailing separator, e.g. "/Temp/" + "Lists" gives "/Temp/Lists/".
+                this.currentPath = this.currentPath + this.touchListBox1.Items[SelectedIndex].Text + Path.DirectorySeparatorChar;
                 this.fileSystemPath.Text = this.currentPath;
                 this.CreateFileStructure(this.currentPath);
             }
@@ -355,12 +356,12 @@ namespace Shopping_Cart
         private void upDirectory_Click(object sender, EventArgs e)
         {
             // The root has no parent.
-            if (this.currentPath != @"\")
+            if (this.currentPath != Path.DirectorySeparatorChar.ToString())
             {
-                // Drops the trailing backslash and then cuts after the previous one:
-                // "\Temp\Lists\" becomes "\Temp\Lists" and then "\Temp\".
+                // Drops the trailing separator and then cuts after the previous one:
+                // "/Temp/Lists/" becomes "/Temp/Lists" and then "/Temp/".
                 this.currentPath = this.currentPath.Substring(0, this.currentPath.Length - 1);
-                this.currentPath = this.currentPath.Substring(0, this.currentPath.LastIndexOf(@"\") + 1);
+                this.currentPath = this.currentPath.Substring(0, this.currentPath.LastIndexOf(Path.DirectorySeparatorChar) + 1);
                 this.fileSystemPath.Text = this.currentPath;
                 this.CreateFileStructure(this.currentPath);
             }

@@ -453,12 +453,13 @@ namespace Shopping_Cart
             // Form6
             // 
             AutoScaleDimensions = new SizeF(192F, 192F);
-            AutoScaleMode = AutoScaleMode.Dpi;
+            AutoScaleMode = AutoScaleMode.None;
             AutoScroll = true;
             ClientSize = new Size(480, 696);
             Controls.Add(panel1);
             Controls.Add(settingsTree);
             Location = new Point(0, 52);
+            StartPosition = FormStartPosition.Manual;
             Menu = mainMenu1;
             Name = "Form6";
             Text = "How Do I";
