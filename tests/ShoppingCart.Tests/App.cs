@@ -55,16 +55,19 @@ namespace ShoppingCart.Tests
             {
                 if (guard == null)
                     guard = Guard();
+                // Every shipped value is written again, the given ones in place of the shipped ones.
+                Dictionary<string, string> given = new Dictionary<string, string> { { "DefaultSaveOpenFolder", Lists }, { "FirstRun", "0" } };
+                for (int i = 0; i < settings.Length; i += 2)
+                    given[settings[i]] = settings[i + 1];
                 foreach (string file in Directory.GetFiles(Path.Combine(Dir, "Registry"), "values.xml", SearchOption.AllDirectories))
                 {
                     string key = Path.GetDirectoryName(file).Substring(Path.Combine(Dir, "Registry", "LocalMachine").Length + 1).Replace('/', '\\');
                     foreach (XElement v in XDocument.Load(file).Root.Elements())
-                        Form1.writeRegistry(key, (string)v.Attribute("name"), v.Value, (string)v.Attribute("type") == "int");
+                    {
+                        string name = (string)v.Attribute("name");
+                        Form1.writeRegistry(key, name, given.TryGetValue(name, out string value) ? value : v.Value, (string)v.Attribute("type") == "int");
+                    }
                 }
-                Form1.writeRegistry(Key, "DefaultSaveOpenFolder", Lists, false);
-                Form1.writeRegistry(Key, "FirstRun", "0", true);
-                for (int i = 0; i < settings.Length; i += 2)
-                    Form1.writeRegistry(settings[i].Contains("Size") || settings[i] == "SpaceBetweenIconAndText" ? Key + @"\Sizes" : Key, settings[i], settings[i + 1], settings[i] != "LastFile" && settings[i] != "MasterListFile" && settings[i] != "Language" && settings[i] != "DefaultSaveOpenFolder");
                 Form1.userClickedExit = false;
                 current = this;
                 Form = new Form1();
@@ -86,18 +89,16 @@ namespace ShoppingCart.Tests
         }
 
         /// <summary>Calls one of Form1's handlers or methods by name, on the UI thread.</summary>
-        public object Call(string name, params object[] args)
+        public void Call(string name, params object[] args)
         {
-            object result = null;
             Ui(() =>
             {
                 MethodInfo m = typeof(Form1).GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
                     .First(x => x.Name == name && x.GetParameters().Length == args.Length
                         && x.GetParameters().Zip(args, (p, a) => a == null || p.ParameterType.IsInstanceOfType(a)).All(ok => ok));
-                result = m.Invoke(Form, args);
+                m.Invoke(Form, args);
                 Application.DoEvents();
             });
-            return result;
         }
 
         public T Get<T>(string field)
@@ -135,7 +136,7 @@ namespace ShoppingCart.Tests
 
         public void Select(int index) => Ui(() => List.SelectedIndex = index);
 
-        public static string Registry(string name, string key = Key) => Form1.readRegistry(key, name);
+        public static string Registry(string name) => Form1.readRegistry(Key, name);
 
         /// <summary>Answers the next window of the given type (class name, or a box's caption).</summary>
         public void On(string window, Action<Form> handler) => handlers[window] = handler;
