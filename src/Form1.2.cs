@@ -166,7 +166,9 @@ namespace Shopping_Cart
         /// </summary>
         private void clearCart(string tabName)
         {
-            foreach (TabPage tab in tabControl1.TabPages)
+            // A copy is walked: this host's enumerator skips the page that moves into a disposed
+            // one's place.
+            foreach (TabPage tab in new ArrayList(tabControl1.TabPages))
             {
                 tab.Dispose();
             }

@@ -270,6 +270,11 @@ namespace Shopping_Cart
                     {
                         clearCart("General");
                     }
+                    else
+                    {
+                        // This host selects the next page but leaves it hidden.
+                        tabControl1.SelectedTab.Show();
+                    }
                 }
             }
             catch (Exception ex)

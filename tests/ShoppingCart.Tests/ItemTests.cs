@@ -91,12 +91,16 @@ namespace ShoppingCart.Tests
                 app.Click("addNewCategoryMenuItem");
                 Assert.Equal(new[] { "General", "DAIRY" }, app.Tabs);
                 Assert.Equal("DAIRY", app.Form.tabControl1.SelectedTab.Text);
+                app.Add("CHEESE");
                 app.Type("FRIDGE");
                 app.Click("renameCurrentCategoryMenuItem");
                 Assert.Equal(new[] { "General", "FRIDGE" }, app.Tabs);
+                App.Ui(() => app.Form.tabControl1.SelectedIndex = 0);
                 app.Click("removeCurrentCategoryMenuItem");
-                Assert.Equal(new[] { "General" }, app.Tabs);
-                Assert.Equal(new[] { "MILK" }, app.Items);
+                Assert.Equal(new[] { "FRIDGE" }, app.Tabs);
+                // The remaining page shows its list at once.
+                Assert.True(app.Form.tabControl1.SelectedTab.Visible);
+                Assert.Equal(new[] { "CHEESE" }, app.Items);
                 // Removing the last category leaves a fresh, empty General.
                 app.Click("removeCurrentCategoryMenuItem");
                 Assert.Equal(new[] { "General" }, app.Tabs);

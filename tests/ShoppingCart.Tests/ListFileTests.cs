@@ -79,14 +79,14 @@ namespace ShoppingCart.Tests
         [Fact]
         public void OpenReadsCategoriesAndEmptyCategoriesAndRefusesMasterFiles()
         {
-            using (App app = new App())
+            using (App app = new App("ClearListWithoutPrompting", "1"))
             {
-                File.WriteAllText(app.Lists + "cats.txt", Saved + "Fruit||APPLE||1\r\nEmpty||||\r\n");
+                File.WriteAllText(app.Lists + "cats.txt", Saved + "Fruit||APPLE||1\r\nDairy||MILK||0\r\nEmpty||||\r\n");
                 Pick(app, "cats.txt");
                 app.Click("listOpenMenuItem");
-                Assert.Equal(new[] { "Fruit", "Empty" }, app.Tabs);
+                Assert.Equal(new[] { "Fruit", "Dairy", "Empty" }, app.Tabs);
                 Assert.Equal(new[] { "APPLE+" }, app.Items);
-                App.Ui(() => app.Form.tabControl1.SelectedIndex = 1);
+                App.Ui(() => app.Form.tabControl1.SelectedIndex = 2);
                 Assert.Empty(app.Items);
 
                 File.WriteAllText(app.Lists + "master.txt", Master + "Master||SALT||0\r\n");
@@ -96,8 +96,11 @@ namespace ShoppingCart.Tests
                 app.On("Note", box => noted = true);
                 app.Click("listOpenMenuItem");
                 Assert.True(noted);
-                Assert.Equal(new[] { "Fruit", "Empty" }, app.Tabs);
+                Assert.Equal(new[] { "Fruit", "Dairy", "Empty" }, app.Tabs);
                 Assert.Equal("", App.Registry("LastFile"));
+                // Clearing removes every category.
+                app.Click("listClearMenuItem");
+                Assert.Equal(new[] { "General" }, app.Tabs);
             }
         }
     }
