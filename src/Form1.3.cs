@@ -116,6 +116,8 @@ namespace Shopping_Cart
         /// </summary>
         private void openCart(bool loadAutomatically)
         {
+            // A refused file gives the list back the name it had before.
+            string previousFileName = currentOpenedFileName;
             if (!loadAutomatically)
             {
                 openForm = new Form5();
@@ -176,6 +178,7 @@ namespace Shopping_Cart
                     {
                         writeRegistry(@"Software\Fendalor Solutions\Shopping Cart\", "LastFile", "", false);
                     }
+                    currentOpenedFileName = previousFileName;
                     reader.Close();
                     stream.Close();
                     return;
@@ -413,7 +416,7 @@ namespace Shopping_Cart
             if (File.Exists(fileName))
             {
                 // The registry and masterListFile are set before the header is checked. A
-                // wrong-kind file is undone below only if the registry still names it.
+                // wrong-kind file is forgotten below, in the registry only if it still names it.
                 writeRegistry(@"Software\Fendalor Solutions\Shopping Cart\", "MasterListFile", str2, false);
                 masterListFile = str2;
                 FileStream stream = new FileStream(str2, FileMode.Open, FileAccess.Read);
@@ -446,6 +449,7 @@ namespace Shopping_Cart
                     {
                         writeRegistry(@"Software\Fendalor Solutions\Shopping Cart\", "MasterListFile", "", false);
                     }
+                    masterListFile = "";
                     reader.Close();
                     stream.Close();
                     return;

@@ -79,7 +79,7 @@ namespace ShoppingCart.Tests
         [Fact]
         public void OpenReadsCategoriesAndEmptyCategoriesAndRefusesMasterFiles()
         {
-            using (App app = new App("ClearListWithoutPrompting", "1"))
+            using (App app = new App("ClearListWithoutPrompting", "1", "OverwriteAndSaveOpenedFileWithoutPrompting", "1"))
             {
                 File.WriteAllText(app.Lists + "cats.txt", Saved + "Fruit||APPLE||1\r\nDairy||MILK||0\r\nEmpty||||\r\n");
                 Pick(app, "cats.txt");
@@ -98,6 +98,9 @@ namespace ShoppingCart.Tests
                 Assert.True(noted);
                 Assert.Equal(new[] { "Fruit", "Dairy", "Empty" }, app.Tabs);
                 Assert.Equal("", App.Registry("LastFile"));
+                // The save that follows writes the list that stays opened, not the refused file.
+                app.Click("listSaveMenuItem");
+                Assert.Equal(Master + "Master||SALT||0\r\n", File.ReadAllText(app.Lists + "master.txt"));
                 // Clearing removes every category.
                 app.Click("listClearMenuItem");
                 Assert.Equal(new[] { "General" }, app.Tabs);

@@ -48,6 +48,12 @@ namespace ShoppingCart.Tests
                 Assert.Equal("", App.Registry("MasterListFile"));
                 Assert.False(Form1.isMasterListOpen);
                 Assert.Equal(new[] { "General" }, app.Tabs);
+                // The refused file is forgotten: a new master list is saved under a name asked for.
+                app.Click("masterListCreateMenuItem");
+                app.Add("OIL");
+                app.On<Form4>(d => { d.fileSystemPath.Text = app.Lists; d.fileNameInput.Text = "master.txt"; });
+                app.Click("masterListSaveMenuItem");
+                Assert.Equal(";Shopping Cart v 4.0 saved cart file\r\nGeneral||MILK||0\r\n", File.ReadAllText(file));
             }
             File.Delete(file);
         }
