@@ -84,6 +84,9 @@ namespace ShoppingCart.Tests
                 File.WriteAllText(app.Lists + "cats.txt", Saved + "Fruit||APPLE||1\r\nDairy||MILK||0\r\nEmpty||||\r\n");
                 Pick(app, "cats.txt");
                 app.Click("listOpenMenuItem");
+                // Opening again, over its three categories, leaves only the file's.
+                Pick(app, "cats.txt");
+                app.Click("listOpenMenuItem");
                 Assert.Equal(new[] { "Fruit", "Dairy", "Empty" }, app.Tabs);
                 Assert.Equal(new[] { "APPLE+" }, app.Items);
                 App.Ui(() => app.Form.tabControl1.SelectedIndex = 2);
