@@ -309,6 +309,7 @@ namespace Shopping_Cart
                             myFileOpen.Close();
                             writeRegistry("Software\\Fendalor Solutions\\Shopping Cart\\", "LastFile", currentOpenedFileName, false);
                             lastFile = currentOpenedFileName;
+                            fileNameToSave = currentOpenedFileName;
                         }
                         else
                         {
@@ -337,15 +338,15 @@ namespace Shopping_Cart
                         }
                     }
                 }
-                // Exiting happens only after a successful path through saving. A cancelled dialog
-                // still closes the form when alsoExit is true.
+                // Exiting happens only after a file was written; fileNameToSave stays empty when
+                // the dialog was cancelled.
                 if (alsoExit == false)
                 {
 
                 }
                 else
                 {
-                    if (alsoExit == trueFile)
+                    if (alsoExit == trueFile & fileNameToSave != "")
                         this.Close();
                 }
             }

@@ -327,12 +327,13 @@ namespace Shopping_Cart
                                 // add call is not given a tab.
                                 this.tabControl1.SelectedIndex = this.tabControl1.TabPages.IndexOf(page2);
                                 // A retainMarkedStatus value other than "0" or "1" adds no items.
-                                // With "1", a status other than "0" or "1", such as the empty one
-                                // from a "||||" line, adds nothing either.
+                                // The empty status from a "||||" line adds nothing either, and
+                                // with "1" neither does any status other than "0" or "1".
                                 switch (retainMarkedStatus)
                                 {
                                     case "0":
-                                        this.addNewItemToCart(row3["Item"].ToString(), true, false);
+                                        if (row3["Status"].ToString() != "")
+                                            this.addNewItemToCart(row3["Item"].ToString(), true, false);
                                         break;
 
                                     case "1":
@@ -469,10 +470,10 @@ namespace Shopping_Cart
                         obj2 = obj2.ToString().Substring(obj2.ToString().IndexOf("||") + 2);
                         string item;
                         string status;
-                        // A second separator must follow at least one item character.
-                        // "Dairy||Milk" has none, so the item is "Milk" with status "0", matching
-                        // lines saved with an unrecognized icon.
-                        if (obj2.ToString().IndexOf("||") > 0)
+                        // "Dairy||Milk" has no second separator, so the item is "Milk" with status
+                        // "0", matching lines saved with an unrecognized icon. An empty tab's
+                        // "Dairy||||" gives item "" and status "".
+                        if (obj2.ToString().IndexOf("||") >= 0)
                         {
                             item = obj2.ToString().Substring(0, obj2.ToString().IndexOf("||"));
                             status = obj2.ToString().Substring(obj2.ToString().IndexOf("||") + 2);
@@ -588,7 +589,9 @@ namespace Shopping_Cart
                             switch (retainMasterListMarkedStatus)
                             {
                                 case "0":
-                                    this.addNewItemToCart(row2["Item"].ToString(), true, false);
+                                    // The empty status of an empty tab's line adds no item.
+                                    if (row2["Status"].ToString() != "")
+                                        this.addNewItemToCart(row2["Item"].ToString(), true, false);
                                     break;
 
                                 case "1":
@@ -608,6 +611,8 @@ namespace Shopping_Cart
                     }
                 }
                 box = null;
+                // A file with no item lines leaves no tab to refresh.
+                if (this.tabControl1.TabPages.Count > 0)
                 foreach (Control control in this.tabControl1.TabPages[this.tabControl1.SelectedIndex].Controls)
                 {
                     if (control.GetType().ToString() != "mirabyte.Mobile.TouchControls.TouchListBox")

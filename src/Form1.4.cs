@@ -168,7 +168,7 @@ namespace Shopping_Cart
 					{
 						// A header showing the current category; it has no Click handler.
 						MenuItem m_miItem = new MenuItem();
-						m_miItem.Text = categoryContextMenuItemL +": "+ tabControl1.TabPages[tabControl1.SelectedIndex].Text;
+						m_miItem.Text = categoryContextMenuItemL +": "+ (tabControl1.SelectedIndex >= 0 ? tabControl1.TabPages[tabControl1.SelectedIndex].Text : "");
 						m_context.MenuItems.Add(m_miItem);
 
 						m_miItem = new MenuItem();

@@ -446,6 +446,9 @@ namespace Shopping_Cart
                     listbox = (TouchListBox)control;
                 }
             }
+            // The first item has nothing above it to move past.
+            if (listbox.SelectedIndex < 1)
+                return;
 
             // A copy is built rather than moving the existing item. The original is removed
             // afterwards.
@@ -476,6 +479,9 @@ namespace Shopping_Cart
                     listbox = (TouchListBox)control;
                 }
             }
+            // The last item has nothing below it to move past.
+            if (listbox.SelectedIndex >= listbox.Items.Count - 1)
+                return;
 
             TouchListBox.TouchListItem tli = new TouchListBox.TouchListItem();
             tli.Text = listbox.Items[listbox.SelectedIndex].Text;

@@ -75,6 +75,12 @@ namespace ShoppingCart.Tests
                 app.Select(0);
                 app.Call("moveDownItem", null, EventArgs.Empty);
                 Assert.Equal(new[] { "C", "Z", "D", "C" }, app.Items);
+                // The first item does not move up, nor the last one down.
+                app.Select(0);
+                app.Call("moveUpItem", null, EventArgs.Empty);
+                app.Select(3);
+                app.Call("moveDownItem", null, EventArgs.Empty);
+                Assert.Equal(new[] { "C", "Z", "D", "C" }, app.Items);
                 app.Select(2);
                 app.Call("copyItemText", null, EventArgs.Empty);
                 Assert.Equal("D", app.Form.itemEntry.Text);

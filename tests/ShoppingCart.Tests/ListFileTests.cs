@@ -69,6 +69,10 @@ namespace ShoppingCart.Tests
                 "PromptToSaveOnExitWithNonEmptyCart", "0", "SaveOpenedFileAutomaticallyUponExit", "1"))
             {
                 app.Add("BREAD");
+                // A save that is to exit as well leaves the window open when its dialog is cancelled.
+                app.On<Form4>(d => d.fileNameInput.Text = "");
+                app.Call("saveCart", true, false, false, true);
+                Assert.False(app.Form.IsDisposed);
                 app.Click("exitMenu");
                 Assert.True(app.Form.IsDisposed);
                 Assert.Equal(Saved + "General||MILK||0\r\nGeneral||BREAD||0\r\n", File.ReadAllText(file));
@@ -79,7 +83,7 @@ namespace ShoppingCart.Tests
         [Fact]
         public void OpenReadsCategoriesAndEmptyCategoriesAndRefusesMasterFiles()
         {
-            using (App app = new App("ClearListWithoutPrompting", "1", "OverwriteAndSaveOpenedFileWithoutPrompting", "1"))
+            using (App app = new App("ClearListWithoutPrompting", "1", "OverwriteAndSaveOpenedFileWithoutPrompting", "1", "RetainMarkedStatus", "0"))
             {
                 File.WriteAllText(app.Lists + "cats.txt", Saved + "Fruit||APPLE||1\r\nDairy||MILK||0\r\nEmpty||||\r\n");
                 Pick(app, "cats.txt");
@@ -88,7 +92,7 @@ namespace ShoppingCart.Tests
                 Pick(app, "cats.txt");
                 app.Click("listOpenMenuItem");
                 Assert.Equal(new[] { "Fruit", "Dairy", "Empty" }, app.Tabs);
-                Assert.Equal(new[] { "APPLE+" }, app.Items);
+                Assert.Equal(new[] { "APPLE" }, app.Items);
                 App.Ui(() => app.Form.tabControl1.SelectedIndex = 2);
                 Assert.Empty(app.Items);
 
