@@ -631,18 +631,19 @@ namespace Shopping_Cart
 
                     pictureBox2.Size = new System.Drawing.Size(200, 200);
                     pictureBox2.Image = new Bitmap(imageLocation + "shop2.png");
-                    pictureBox2.Location = new System.Drawing.Point(210, 100);
+                    pictureBox2.Location = new System.Drawing.Point(200, 100);
 
                     pictureBox4.Size = new System.Drawing.Size(200, 200);
                     pictureBox4.Image = new Bitmap(imageLocation + "shop3.png");
-                    pictureBox4.Location = new System.Drawing.Point(420, 100);
+                    pictureBox4.Location = new System.Drawing.Point(400, 100);
 
                     pictureBox3.Size = new System.Drawing.Size(200, 200);
                     pictureBox3.Image = new Bitmap(imageLocation + "shop4.png");
-                    pictureBox3.Location = new System.Drawing.Point(630, 100);
+                    pictureBox3.Location = new System.Drawing.Point(600, 100);
 
                     panel1.BringToFront();
                 }
+                g.Dispose();
 
                 // The labels are added to the form only after their size and position are set, so
                 // they first appear already laid out.

@@ -318,14 +318,13 @@ namespace Shopping_Cart
                             if (saveForm.fileNameInput.Text != "")
                             {
                                 fileNameToSave = saveForm.fileSystemPath.Text;
-                                // Here currentOpenedFileName is updated only when the path is a
-                                // folder. In the other case the file is written to the typed path,
-                                // while LastFile records the previous name.
+                                // The name is appended only when the path is a folder; in the
+                                // other case the file is written to the typed path.
                                 if (System.IO.Directory.Exists(fileNameToSave))
                                 {
                                     fileNameToSave += saveForm.fileNameInput.Text;
-                                    currentOpenedFileName = fileNameToSave;
                                 }
+                                currentOpenedFileName = fileNameToSave;
                                 FileStream myFileOpen = new FileStream(fileNameToSave, FileMode.Create, FileAccess.Write);
                                 StreamWriter myStreamWriter = new StreamWriter(myFileOpen, Encoding.Unicode);
                                 myStreamWriter.Write(messageToSave);

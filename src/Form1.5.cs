@@ -334,13 +334,13 @@ namespace Shopping_Cart
                     // Only the list on the selected tab is changed.
                     for (int i = 0; i < listbox.Items.Count; i++)
                     {
-                        listbox.Items[i].ItemIcon = iconChecked;
-                        if (Shopping_Cart.Form1.isMasterListOpen)
+                        if (Shopping_Cart.Form1.isMasterListOpen && listbox.Items[i].ItemIcon != iconChecked)
                         {
-                            // The master-list counter goes up once for every item in the list,
-                            // whatever the item's earlier icon was.
+                            // The master-list counter goes up once for every item that was not
+                            // checked before.
                             Form1.numberOfMasterListItemsSelected++;
                         }
+                        listbox.Items[i].ItemIcon = iconChecked;
                     }
 
                     listbox.UpdateList(true);

@@ -544,6 +544,7 @@ namespace Shopping_Cart
         {
             helpForm = new Form6();
             helpForm.ShowDialog();
+            helpForm.Dispose();
         }
     }
 }

@@ -306,13 +306,13 @@ namespace Shopping_Cart {
                     pictureBox1.Location = new Point(0, 100);
                     pictureBox2.Size = new Size(200, 200);
                     pictureBox2.Image = new Bitmap(imageLocation + "shop2.png");
-                    pictureBox2.Location = new Point(210, 100);
+                    pictureBox2.Location = new Point(200, 100);
                     pictureBox4.Size = new Size(200, 200);
                     pictureBox4.Image = new Bitmap(imageLocation + "shop3.png");
-                    pictureBox4.Location = new Point(420, 100);
+                    pictureBox4.Location = new Point(400, 100);
                     pictureBox3.Size = new Size(200, 200);
                     pictureBox3.Image = new Bitmap(imageLocation + "shop4.png");
-                    pictureBox3.Location = new Point(630, 100);
+                    pictureBox3.Location = new Point(600, 100);
                 }
             }
         }

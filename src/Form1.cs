@@ -343,6 +343,7 @@ namespace Shopping_Cart
             // with, so "Key\" and "Key" would hold two copies of the same values.
             registryGet = Registry.LocalMachine.OpenSubKey(registryPath.TrimEnd('\\'));
             registryValue = registryGet.GetValue(registryKey).ToString();
+            registryGet.Close();
             return registryValue;
         }
         /// <summary>
@@ -367,6 +368,7 @@ namespace Shopping_Cart
                     }
                     break;
             }
+            registryWrite.Close();
             
         }
 
