@@ -68,6 +68,10 @@ namespace Shopping_Cart
             {
                 components.Dispose();
             }
+            if (disposing && (openFolderDialog != null))
+            {
+                openFolderDialog.Dispose();
+            }
             base.Dispose(disposing);
         }
 
@@ -606,6 +610,7 @@ namespace Shopping_Cart
             rk = Registry.LocalMachine.OpenSubKey(registryPath);
 
             myValue = rk.GetValue(registryKey).ToString();
+            rk.Close();
 
             if (convert == true)
             {
@@ -1322,6 +1327,8 @@ namespace Shopping_Cart
 
         private void settingsTree_AfterSelect(object sender, TreeViewEventArgs e)
         {
+            // Showing a setting's value below fires its change handler; that is no change.
+            bool changeMadeBefore = changeMade;
             try
             {
                 hideAllOptions();
@@ -1666,6 +1673,7 @@ namespace Shopping_Cart
                     UnmarkedB.Text = readRegistry(@"Software\Fendalor Solutions\Shopping Cart\UncheckedItemColor", "B", false);
                     UnmarkedB.Visible = true;
                 }
+                changeMade = changeMadeBefore;
             }
             catch (Exception ex)
             {

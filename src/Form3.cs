@@ -196,8 +196,8 @@ namespace Shopping_Cart
         private void treeView1_AfterSelect(object sender, TreeViewEventArgs e)
         {
             // Children are read only while a node has none. A folder without subfolders is queried
-            // again on every selection.
-            if (this.treeView1.SelectedNode.Nodes.Count == 0)
+            // again on every selection; the "Access denied" entry (image 2) is no folder.
+            if ((this.treeView1.SelectedNode.Nodes.Count == 0) && (this.treeView1.SelectedNode.ImageIndex != 2))
             {
                 this.PopulateTreeView(this.treeView1.SelectedNode.FullPath.Replace("My Device", ""), this.treeView1.SelectedNode);
                 if (this.treeView1.SelectedNode.Nodes.Count > 0)

@@ -491,9 +491,11 @@ namespace Shopping_Cart
 			if (e.KeyCode == System.Windows.Forms.Keys.Enter)
 			{
 				// An unknown path puts the text back to the last valid folder and lists it again.
+				// A folder typed without the trailing separator gets one.
 				if (Directory.Exists(fileSystemPath.Text))
 				{
-					currentPath = fileSystemPath.Text;
+					currentPath = fileSystemPath.Text.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
+					fileSystemPath.Text = currentPath;
 					CreateFileStructure(fileSystemPath.Text);
 				}
 				else
@@ -512,7 +514,7 @@ namespace Shopping_Cart
 				return;
 
 			// The two texts are joined with no separator, so this relies on the folder text ending
-			// in a separator, as the root, up and list-click handlers keep it. For a cancelled
+			// in a separator, as the root, up, list-click and Enter handlers keep it. For a cancelled
 			// dialog the filename is empty and the folder itself is tested, which File.Exists
 			// reports as false, so no prompt appears.
 			if (File.Exists(fileSystemPath.Text + fileNameInput.Text))

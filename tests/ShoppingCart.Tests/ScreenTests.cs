@@ -87,6 +87,12 @@ namespace ShoppingCart.Tests
                     TouchListBox list = App.Field<TouchListBox>(d, "touchListBox1");
                     Assert.Equal(app.Lists, path.Text);
                     Assert.Equal(new[] { "sub" }, list.Items.Select(i => i.Text));
+                    if (d is Form4)
+                    {
+                        // A folder typed without its trailing separator.
+                        path.Text = app.Lists.TrimEnd(Path.DirectorySeparatorChar);
+                        App.Invoke(d, "fileSystemPath_KeyDown", null, new KeyEventArgs(Keys.Enter));
+                    }
                     App.Invoke(d, "tlb_Click", list, 0);
                     Assert.Equal(app.Lists + "sub/", path.Text);
                     Assert.Equal(new[] { "x.txt" }, list.Items.Select(i => i.Text));
