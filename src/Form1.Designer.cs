@@ -33,8 +33,8 @@ namespace Shopping_Cart
             this.addItemToCart = new System.Windows.Forms.PictureBox();
             this.tabControl1 = new System.Windows.Forms.TabControl();
             this.panel1 = new System.Windows.Forms.Panel();
-            this.pictureBox3 = new System.Windows.Forms.PictureBox();
             this.pictureBox4 = new System.Windows.Forms.PictureBox();
+            this.pictureBox3 = new System.Windows.Forms.PictureBox();
             this.pictureBox2 = new System.Windows.Forms.PictureBox();
             this.pictureBox1 = new System.Windows.Forms.PictureBox();
             this.tabPage1 = new System.Windows.Forms.TabPage();
@@ -301,23 +301,23 @@ namespace Shopping_Cart
             // panel1
             // 
             this.panel1.BackColor = System.Drawing.Color.White;
-            this.panel1.Controls.Add(this.pictureBox3);
             this.panel1.Controls.Add(this.pictureBox4);
+            this.panel1.Controls.Add(this.pictureBox3);
             this.panel1.Controls.Add(this.pictureBox2);
             this.panel1.Controls.Add(this.pictureBox1);
             this.panel1.Location = new System.Drawing.Point(0, 0);
             this.panel1.Name = "panel1";
             this.panel1.Size = new System.Drawing.Size(480, 640);
             // 
-            // pictureBox3
-            // 
-            this.pictureBox3.Name = "pictureBox3";
-            this.pictureBox3.Click += new System.EventHandler(this.pictureBox1_Click);
-            // 
             // pictureBox4
             // 
             this.pictureBox4.Name = "pictureBox4";
-            this.pictureBox4.Click += new System.EventHandler(this.pictureBox3_Click);
+            this.pictureBox4.Click += new System.EventHandler(this.pictureBox4_Click);
+            // 
+            // pictureBox3
+            // 
+            this.pictureBox3.Name = "pictureBox3";
+            this.pictureBox3.Click += new System.EventHandler(this.pictureBox3_Click);
             // 
             // pictureBox2
             // 
@@ -327,7 +327,7 @@ namespace Shopping_Cart
             // pictureBox1
             // 
             this.pictureBox1.Name = "pictureBox1";
-            this.pictureBox1.Click += new System.EventHandler(this.pictureBox4_Click);
+            this.pictureBox1.Click += new System.EventHandler(this.pictureBox1_Click);
             // 
             // inputPanel1
             // 
@@ -364,8 +364,8 @@ namespace Shopping_Cart
         public System.Windows.Forms.TabControl tabControl1;
         public System.Windows.Forms.TextBox itemEntry;
         private System.Windows.Forms.Panel panel1;
-        private System.Windows.Forms.PictureBox pictureBox3;
         private System.Windows.Forms.PictureBox pictureBox4;
+        private System.Windows.Forms.PictureBox pictureBox3;
         private System.Windows.Forms.PictureBox pictureBox2;
         private System.Windows.Forms.PictureBox pictureBox1;
         private System.Windows.Forms.TabPage tabPage1;

@@ -186,16 +186,13 @@ namespace Shopping_Cart
                     pictureBox2.Image = new Bitmap(imageLocation + "shop2.png");
                     pictureBox2.Location = new System.Drawing.Point(130, 43);
 
-                    // pictureBox4 is the third tile and shows shop3, while pictureBox3 is the
-                    // fourth and shows shop4. Keep this pairing in every branch so the tile order
-                    // stays the same.
-                    pictureBox4.Size = new System.Drawing.Size(75, 75);
-                    pictureBox4.Image = new Bitmap(imageLocation + "shop3.png");
-                    pictureBox4.Location = new System.Drawing.Point(30, 161);
-
                     pictureBox3.Size = new System.Drawing.Size(75, 75);
-                    pictureBox3.Image = new Bitmap(imageLocation + "shop4.png");
-                    pictureBox3.Location = new System.Drawing.Point(130, 161);
+                    pictureBox3.Image = new Bitmap(imageLocation + "shop3.png");
+                    pictureBox3.Location = new System.Drawing.Point(30, 161);
+
+                    pictureBox4.Size = new System.Drawing.Size(75, 75);
+                    pictureBox4.Image = new Bitmap(imageLocation + "shop4.png");
+                    pictureBox4.Location = new System.Drawing.Point(130, 161);
 
                     // The panel is brought to the front again after the layout, so the picture
                     // tiles stay above the tab control when the panel is visible.
@@ -245,13 +242,13 @@ namespace Shopping_Cart
                     pictureBox2.Image = new Bitmap(imageLocation + "shop2.png");
                     pictureBox2.Location = new System.Drawing.Point(85, 60);
 
-                    pictureBox4.Size = new System.Drawing.Size(75, 75);
-                    pictureBox4.Image = new Bitmap(imageLocation + "shop3.png");
-                    pictureBox4.Location = new System.Drawing.Point(160, 60);
-
                     pictureBox3.Size = new System.Drawing.Size(75, 75);
-                    pictureBox3.Image = new Bitmap(imageLocation + "shop4.png");
-                    pictureBox3.Location = new System.Drawing.Point(235, 60);
+                    pictureBox3.Image = new Bitmap(imageLocation + "shop3.png");
+                    pictureBox3.Location = new System.Drawing.Point(160, 60);
+
+                    pictureBox4.Size = new System.Drawing.Size(75, 75);
+                    pictureBox4.Image = new Bitmap(imageLocation + "shop4.png");
+                    pictureBox4.Location = new System.Drawing.Point(235, 60);
 
                     panel1.BringToFront();
                 }
@@ -303,13 +300,13 @@ namespace Shopping_Cart
                     pictureBox2.Image = new Bitmap(imageLocation + "shop2.png");
                     pictureBox2.Location = new System.Drawing.Point(190, 40);
 
-                    pictureBox4.Size = new System.Drawing.Size(75, 75);
-                    pictureBox4.Image = new Bitmap(imageLocation + "shop3.png");
-                    pictureBox4.Location = new System.Drawing.Point(50, 160);
-
                     pictureBox3.Size = new System.Drawing.Size(75, 75);
-                    pictureBox3.Image = new Bitmap(imageLocation + "shop4.png");
-                    pictureBox3.Location = new System.Drawing.Point(190, 160);
+                    pictureBox3.Image = new Bitmap(imageLocation + "shop3.png");
+                    pictureBox3.Location = new System.Drawing.Point(50, 160);
+
+                    pictureBox4.Size = new System.Drawing.Size(75, 75);
+                    pictureBox4.Image = new Bitmap(imageLocation + "shop4.png");
+                    pictureBox4.Location = new System.Drawing.Point(190, 160);
 
                     panel1.BringToFront();
                 }
@@ -359,13 +356,13 @@ namespace Shopping_Cart
                     pictureBox2.Image = new Bitmap(imageLocation + "shop2.png");
                     pictureBox2.Location = new System.Drawing.Point(130, 66);
 
-                    pictureBox4.Size = new System.Drawing.Size(100, 100);
-                    pictureBox4.Image = new Bitmap(imageLocation + "shop3.png");
-                    pictureBox4.Location = new System.Drawing.Point(10, 200);
-
                     pictureBox3.Size = new System.Drawing.Size(100, 100);
-                    pictureBox3.Image = new Bitmap(imageLocation + "shop4.png");
-                    pictureBox3.Location = new System.Drawing.Point(130, 200);
+                    pictureBox3.Image = new Bitmap(imageLocation + "shop3.png");
+                    pictureBox3.Location = new System.Drawing.Point(10, 200);
+
+                    pictureBox4.Size = new System.Drawing.Size(100, 100);
+                    pictureBox4.Image = new Bitmap(imageLocation + "shop4.png");
+                    pictureBox4.Location = new System.Drawing.Point(130, 200);
 
                     panel1.BringToFront();
                 }
@@ -413,13 +410,13 @@ namespace Shopping_Cart
                     pictureBox2.Image = new Bitmap(imageLocation + "shop2.png");
                     pictureBox2.Location = new System.Drawing.Point(100, 40);
 
-                    pictureBox4.Size = new System.Drawing.Size(100, 100);
-                    pictureBox4.Image = new Bitmap(imageLocation + "shop3.png");
-                    pictureBox4.Location = new System.Drawing.Point(200, 40);
-
                     pictureBox3.Size = new System.Drawing.Size(100, 100);
-                    pictureBox3.Image = new Bitmap(imageLocation + "shop4.png");
-                    pictureBox3.Location = new System.Drawing.Point(300, 40);
+                    pictureBox3.Image = new Bitmap(imageLocation + "shop3.png");
+                    pictureBox3.Location = new System.Drawing.Point(200, 40);
+
+                    pictureBox4.Size = new System.Drawing.Size(100, 100);
+                    pictureBox4.Image = new Bitmap(imageLocation + "shop4.png");
+                    pictureBox4.Location = new System.Drawing.Point(300, 40);
 
                     panel1.BringToFront();
                 }
@@ -473,13 +470,13 @@ namespace Shopping_Cart
                     pictureBox2.Image = new Bitmap(imageLocation + "shop2.png");
                     pictureBox2.Location = new System.Drawing.Point(285, 56);
 
-                    pictureBox4.Size = new System.Drawing.Size(150, 150);
-                    pictureBox4.Image = new Bitmap(imageLocation + "shop3.png");
-                    pictureBox4.Location = new System.Drawing.Point(45, 296);
-
                     pictureBox3.Size = new System.Drawing.Size(150, 150);
-                    pictureBox3.Image = new Bitmap(imageLocation + "shop4.png");
-                    pictureBox3.Location = new System.Drawing.Point(285, 296);
+                    pictureBox3.Image = new Bitmap(imageLocation + "shop3.png");
+                    pictureBox3.Location = new System.Drawing.Point(45, 296);
+
+                    pictureBox4.Size = new System.Drawing.Size(150, 150);
+                    pictureBox4.Image = new Bitmap(imageLocation + "shop4.png");
+                    pictureBox4.Location = new System.Drawing.Point(285, 296);
 
                     panel1.BringToFront();
                 }
@@ -527,13 +524,13 @@ namespace Shopping_Cart
                     pictureBox2.Image = new Bitmap(imageLocation + "shop2.png");
                     pictureBox2.Location = new System.Drawing.Point(160, 125);
 
-                    pictureBox4.Size = new System.Drawing.Size(150, 150);
-                    pictureBox4.Image = new Bitmap(imageLocation + "shop3.png");
-                    pictureBox4.Location = new System.Drawing.Point(320, 125);
-
                     pictureBox3.Size = new System.Drawing.Size(150, 150);
-                    pictureBox3.Image = new Bitmap(imageLocation + "shop4.png");
-                    pictureBox3.Location = new System.Drawing.Point(480, 125);
+                    pictureBox3.Image = new Bitmap(imageLocation + "shop3.png");
+                    pictureBox3.Location = new System.Drawing.Point(320, 125);
+
+                    pictureBox4.Size = new System.Drawing.Size(150, 150);
+                    pictureBox4.Image = new Bitmap(imageLocation + "shop4.png");
+                    pictureBox4.Location = new System.Drawing.Point(480, 125);
 
                     panel1.BringToFront();
                 }
@@ -581,13 +578,13 @@ namespace Shopping_Cart
                     pictureBox2.Image = new Bitmap(imageLocation + "shop2.png");
                     pictureBox2.Location = new System.Drawing.Point(260, 136);
 
-                    pictureBox4.Size = new System.Drawing.Size(200, 200);
-                    pictureBox4.Image = new Bitmap(imageLocation + "shop3.png");
-                    pictureBox4.Location = new System.Drawing.Point(20, 376);
-
                     pictureBox3.Size = new System.Drawing.Size(200, 200);
-                    pictureBox3.Image = new Bitmap(imageLocation + "shop4.png");
-                    pictureBox3.Location = new System.Drawing.Point(260, 376);
+                    pictureBox3.Image = new Bitmap(imageLocation + "shop3.png");
+                    pictureBox3.Location = new System.Drawing.Point(20, 376);
+
+                    pictureBox4.Size = new System.Drawing.Size(200, 200);
+                    pictureBox4.Image = new Bitmap(imageLocation + "shop4.png");
+                    pictureBox4.Location = new System.Drawing.Point(260, 376);
 
                     panel1.BringToFront();
                 }
@@ -633,13 +630,13 @@ namespace Shopping_Cart
                     pictureBox2.Image = new Bitmap(imageLocation + "shop2.png");
                     pictureBox2.Location = new System.Drawing.Point(200, 100);
 
-                    pictureBox4.Size = new System.Drawing.Size(200, 200);
-                    pictureBox4.Image = new Bitmap(imageLocation + "shop3.png");
-                    pictureBox4.Location = new System.Drawing.Point(400, 100);
-
                     pictureBox3.Size = new System.Drawing.Size(200, 200);
-                    pictureBox3.Image = new Bitmap(imageLocation + "shop4.png");
-                    pictureBox3.Location = new System.Drawing.Point(600, 100);
+                    pictureBox3.Image = new Bitmap(imageLocation + "shop3.png");
+                    pictureBox3.Location = new System.Drawing.Point(400, 100);
+
+                    pictureBox4.Size = new System.Drawing.Size(200, 200);
+                    pictureBox4.Image = new Bitmap(imageLocation + "shop4.png");
+                    pictureBox4.Location = new System.Drawing.Point(600, 100);
 
                     panel1.BringToFront();
                 }

@@ -83,12 +83,12 @@ namespace Shopping_Cart {
                     pictureBox2.Size = new Size(75, 75);
                     pictureBox2.Image = new Bitmap(imageLocation + "shop2.png");
                     pictureBox2.Location = new Point(130, 43);
-                    pictureBox4.Size = new Size(75, 75);
-                    pictureBox4.Image = new Bitmap(imageLocation + "shop3.png");
-                    pictureBox4.Location = new Point(30, 161);
                     pictureBox3.Size = new Size(75, 75);
-                    pictureBox3.Image = new Bitmap(imageLocation + "shop4.png");
-                    pictureBox3.Location = new Point(130, 161);
+                    pictureBox3.Image = new Bitmap(imageLocation + "shop3.png");
+                    pictureBox3.Location = new Point(30, 161);
+                    pictureBox4.Size = new Size(75, 75);
+                    pictureBox4.Image = new Bitmap(imageLocation + "shop4.png");
+                    pictureBox4.Location = new Point(130, 161);
                 }
             } else if (Screen.PrimaryScreen.Bounds.Width == 320 && Screen.PrimaryScreen.Bounds.Height == 240) {
                 tabControl1.Location = new Point(0, 79);
@@ -114,12 +114,12 @@ namespace Shopping_Cart {
                     pictureBox2.Size = new Size(75, 75);
                     pictureBox2.Image = new Bitmap(imageLocation + "shop2.png");
                     pictureBox2.Location = new Point(85, 60);
-                    pictureBox4.Size = new Size(75, 75);
-                    pictureBox4.Image = new Bitmap(imageLocation + "shop3.png");
-                    pictureBox4.Location = new Point(160, 60);
                     pictureBox3.Size = new Size(75, 75);
-                    pictureBox3.Image = new Bitmap(imageLocation + "shop4.png");
-                    pictureBox3.Location = new Point(235, 60);
+                    pictureBox3.Image = new Bitmap(imageLocation + "shop3.png");
+                    pictureBox3.Location = new Point(160, 60);
+                    pictureBox4.Size = new Size(75, 75);
+                    pictureBox4.Image = new Bitmap(imageLocation + "shop4.png");
+                    pictureBox4.Location = new Point(235, 60);
                 }
             }
             // Portrait 240x400. The tab control is 270 high, ending at 349. The 2x2 grid of
@@ -148,12 +148,12 @@ namespace Shopping_Cart {
                     pictureBox2.Size = new Size(100, 100);
                     pictureBox2.Image = new Bitmap(imageLocation + "shop2.png");
                     pictureBox2.Location = new Point(130, 66);
-                    pictureBox4.Size = new Size(100, 100);
-                    pictureBox4.Image = new Bitmap(imageLocation + "shop3.png");
-                    pictureBox4.Location = new Point(10, 200);
                     pictureBox3.Size = new Size(100, 100);
-                    pictureBox3.Image = new Bitmap(imageLocation + "shop4.png");
-                    pictureBox3.Location = new Point(130, 200);
+                    pictureBox3.Image = new Bitmap(imageLocation + "shop3.png");
+                    pictureBox3.Location = new Point(10, 200);
+                    pictureBox4.Size = new Size(100, 100);
+                    pictureBox4.Image = new Bitmap(imageLocation + "shop4.png");
+                    pictureBox4.Location = new Point(130, 200);
                 }
             } else if (Screen.PrimaryScreen.Bounds.Width == 400 && Screen.PrimaryScreen.Bounds.Height == 240) {
                 tabControl1.Location = new Point(0, 79);
@@ -179,12 +179,12 @@ namespace Shopping_Cart {
                     pictureBox2.Size = new Size(100, 100);
                     pictureBox2.Image = new Bitmap(imageLocation + "shop2.png");
                     pictureBox2.Location = new Point(100, 40);
-                    pictureBox4.Size = new Size(100, 100);
-                    pictureBox4.Image = new Bitmap(imageLocation + "shop3.png");
-                    pictureBox4.Location = new Point(200, 40);
                     pictureBox3.Size = new Size(100, 100);
-                    pictureBox3.Image = new Bitmap(imageLocation + "shop4.png");
-                    pictureBox3.Location = new Point(300, 40);
+                    pictureBox3.Image = new Bitmap(imageLocation + "shop3.png");
+                    pictureBox3.Location = new Point(200, 40);
+                    pictureBox4.Size = new Size(100, 100);
+                    pictureBox4.Image = new Bitmap(imageLocation + "shop4.png");
+                    pictureBox4.Location = new Point(300, 40);
                 }
             }
             // From this size up, neither branch sets the add button's size. It keeps the
@@ -214,12 +214,12 @@ namespace Shopping_Cart {
                     pictureBox2.Size = new Size(150, 150);
                     pictureBox2.Image = new Bitmap(imageLocation + "shop2.png");
                     pictureBox2.Location = new Point(285, 56);
-                    pictureBox4.Size = new Size(150, 150);
-                    pictureBox4.Image = new Bitmap(imageLocation + "shop3.png");
-                    pictureBox4.Location = new Point(45, 296);
                     pictureBox3.Size = new Size(150, 150);
-                    pictureBox3.Image = new Bitmap(imageLocation + "shop4.png");
-                    pictureBox3.Location = new Point(285, 296);
+                    pictureBox3.Image = new Bitmap(imageLocation + "shop3.png");
+                    pictureBox3.Location = new Point(45, 296);
+                    pictureBox4.Size = new Size(150, 150);
+                    pictureBox4.Image = new Bitmap(imageLocation + "shop4.png");
+                    pictureBox4.Location = new Point(285, 296);
                 }
             } else if (Screen.PrimaryScreen.Bounds.Width == 640 && Screen.PrimaryScreen.Bounds.Height == 480) {
                 tabControl1.Location = new Point(0, 159);
@@ -244,12 +244,12 @@ namespace Shopping_Cart {
                     pictureBox2.Size = new Size(150, 150);
                     pictureBox2.Image = new Bitmap(imageLocation + "shop2.png");
                     pictureBox2.Location = new Point(160, 125);
-                    pictureBox4.Size = new Size(150, 150);
-                    pictureBox4.Image = new Bitmap(imageLocation + "shop3.png");
-                    pictureBox4.Location = new Point(320, 125);
                     pictureBox3.Size = new Size(150, 150);
-                    pictureBox3.Image = new Bitmap(imageLocation + "shop4.png");
-                    pictureBox3.Location = new Point(480, 125);
+                    pictureBox3.Image = new Bitmap(imageLocation + "shop3.png");
+                    pictureBox3.Location = new Point(320, 125);
+                    pictureBox4.Size = new Size(150, 150);
+                    pictureBox4.Image = new Bitmap(imageLocation + "shop4.png");
+                    pictureBox4.Location = new Point(480, 125);
                 }
             }
             // Portrait 480x800. The 200-pixel grid uses columns 20 and 260 and rows 136 and 376,
@@ -277,12 +277,12 @@ namespace Shopping_Cart {
                     pictureBox2.Size = new Size(200, 200);
                     pictureBox2.Image = new Bitmap(imageLocation + "shop2.png");
                     pictureBox2.Location = new Point(260, 136);
-                    pictureBox4.Size = new Size(200, 200);
-                    pictureBox4.Image = new Bitmap(imageLocation + "shop3.png");
-                    pictureBox4.Location = new Point(20, 376);
                     pictureBox3.Size = new Size(200, 200);
-                    pictureBox3.Image = new Bitmap(imageLocation + "shop4.png");
-                    pictureBox3.Location = new Point(260, 376);
+                    pictureBox3.Image = new Bitmap(imageLocation + "shop3.png");
+                    pictureBox3.Location = new Point(20, 376);
+                    pictureBox4.Size = new Size(200, 200);
+                    pictureBox4.Image = new Bitmap(imageLocation + "shop4.png");
+                    pictureBox4.Location = new Point(260, 376);
                 }
             } else if (Screen.PrimaryScreen.Bounds.Width == 800 && Screen.PrimaryScreen.Bounds.Height == 480) {
                 tabControl1.Location = new Point(0, 155);
@@ -307,21 +307,21 @@ namespace Shopping_Cart {
                     pictureBox2.Size = new Size(200, 200);
                     pictureBox2.Image = new Bitmap(imageLocation + "shop2.png");
                     pictureBox2.Location = new Point(200, 100);
-                    pictureBox4.Size = new Size(200, 200);
-                    pictureBox4.Image = new Bitmap(imageLocation + "shop3.png");
-                    pictureBox4.Location = new Point(400, 100);
                     pictureBox3.Size = new Size(200, 200);
-                    pictureBox3.Image = new Bitmap(imageLocation + "shop4.png");
-                    pictureBox3.Location = new Point(600, 100);
+                    pictureBox3.Image = new Bitmap(imageLocation + "shop3.png");
+                    pictureBox3.Location = new Point(400, 100);
+                    pictureBox4.Size = new Size(200, 200);
+                    pictureBox4.Image = new Bitmap(imageLocation + "shop4.png");
+                    pictureBox4.Location = new Point(600, 100);
                 }
             }
         }
 
         /// <summary>
-        /// The designer wires this handler to pictureBox3, which shows shop4.png. It opens the
+        /// The designer wires this handler to pictureBox4, which shows shop4.png. It opens the
         /// master list with true.
         /// </summary>
-        private void pictureBox1_Click(object sender, EventArgs e) {
+        private void pictureBox4_Click(object sender, EventArgs e) {
             try {
                 // The panel is hidden before opening, so a failure leaves the start menu hidden.
                 // The counter then keeps its old value, because the reset comes after the open
@@ -353,7 +353,7 @@ namespace Shopping_Cart {
         /// The designer wires this handler to pictureBox1, which shows shop1.png. It opens the cart
         /// and does not touch the master-list counter.
         /// </summary>
-        private void pictureBox4_Click(object sender, EventArgs e) {
+        private void pictureBox1_Click(object sender, EventArgs e) {
             try {
                 panel1.Visible = false;
                 openCart(false);

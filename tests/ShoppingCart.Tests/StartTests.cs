@@ -50,15 +50,15 @@ namespace ShoppingCart.Tests
         {
             using (App app = new App())
             {
-                // pictureBox4, the third tile, goes back to the lists.
-                App.Ui(() => App.Invoke(app.Get<PictureBox>("pictureBox4"), "OnClick", System.EventArgs.Empty));
+                // pictureBox3, the third tile, goes back to the lists.
+                App.Ui(() => App.Invoke(app.Get<PictureBox>("pictureBox3"), "OnClick", System.EventArgs.Empty));
                 Assert.False(app.Form.Controls["panel1"].Visible);
                 Assert.True(app.Form.tabControl1.Visible);
             }
             using (App app = new App())
             {
-                // pictureBox3, the fourth tile, opens the master list, empty while none is stored.
-                App.Ui(() => App.Invoke(app.Get<PictureBox>("pictureBox3"), "OnClick", System.EventArgs.Empty));
+                // pictureBox4, the fourth tile, opens the master list, empty while none is stored.
+                App.Ui(() => App.Invoke(app.Get<PictureBox>("pictureBox4"), "OnClick", System.EventArgs.Empty));
                 Assert.False(app.Form.Controls["panel1"].Visible);
                 Assert.Equal(new[] { "Master" }, app.Tabs);
                 Assert.True(Form1.isMasterListOpen);
