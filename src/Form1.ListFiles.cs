@@ -21,8 +21,8 @@ namespace Shopping_Cart
         /// </summary>
         private void saveMasterCart()
         {
-            string str2;
-            string str4;
+            string checkedIcon;
+            string fileNameToSave;
             // This header must stay identical to the one openMasterCart and openCart compare
             // against, or the file is read as a plain list, or as the wrong kind.
             string text = ";Shopping Cart v 4.0 master cart file\r\n";
@@ -40,15 +40,14 @@ namespace Shopping_Cart
                     box = (TouchListBox) control;
                     if (box.Items.Count > 0)
                     {
-                        int num2;
-                        for (num2 = 0; num2 < box.Items.Count; num2++)
+                        for (int i = 0; i < box.Items.Count; i++)
                         {
-                            str2 = box.Items[num2].ItemIcon.Substring(box.Items[num2].ItemIcon.LastIndexOf(Path.DirectorySeparatorChar) + 1);
+                            checkedIcon = box.Items[i].ItemIcon.Substring(box.Items[i].ItemIcon.LastIndexOf(Path.DirectorySeparatorChar) + 1);
                             text = text + page.Text;
-                            text = text + "||" + box.Items[num2].Text;
+                            text = text + "||" + box.Items[i].Text;
                             // Any other icon name writes no status field. The line then ends as
                             // category||item, which openMasterCart reads as status 0.
-                            switch (str2)
+                            switch (checkedIcon)
                             {
                                 case "unchecked.png":
                                     text = text + "||0";
@@ -88,22 +87,22 @@ namespace Shopping_Cart
                 saveForm.ShowDialog();
                 if (saveForm.fileNameInput.Text != "")
                 {
-                    str4 = saveForm.fileSystemPath.Text;
+                    fileNameToSave = saveForm.fileSystemPath.Text;
                     // The name is appended only when the chosen path is an existing directory;
                     // otherwise the path text alone is used as the file name.
-                    if (Directory.Exists(str4))
+                    if (Directory.Exists(fileNameToSave))
                     {
-                        str4 = str4 + saveForm.fileNameInput.Text;
+                        fileNameToSave = fileNameToSave + saveForm.fileNameInput.Text;
                     }
-                    FileStream stream2 = new FileStream(str4, FileMode.Create, FileAccess.Write);
-                    StreamWriter writer2 = new StreamWriter(stream2, Encoding.Unicode);
-                    writer2.Write(text);
-                    writer2.Close();
-                    stream2.Close();
+                    FileStream stream = new FileStream(fileNameToSave, FileMode.Create, FileAccess.Write);
+                    StreamWriter writer = new StreamWriter(stream, Encoding.Unicode);
+                    writer.Write(text);
+                    writer.Close();
+                    stream.Close();
                     // The chosen file becomes the master list, so later saves take the overwrite
                     // branch without asking again.
-                    writeRegistry(@"Software\Fendalor Solutions\Shopping Cart\", "MasterListFile", str4, false);
-                    masterListFile = str4;
+                    writeRegistry(@"Software\Fendalor Solutions\Shopping Cart\", "MasterListFile", fileNameToSave, false);
+                    masterListFile = fileNameToSave;
                 }
                 saveForm.Dispose();
             }
@@ -124,13 +123,13 @@ namespace Shopping_Cart
                 openForm.ShowDialog();
                 if (openForm.fileNameInput.Text != "")
                 {
-                    string oldValue = openForm.fileSystemPath.Text;
+                    string fileName = openForm.fileSystemPath.Text;
                     // currentOpenedFileName changes only when the picked directory exists;
                     // otherwise the previous name stays and is opened again if it still exists.
-                    if (Directory.Exists(oldValue))
+                    if (Directory.Exists(fileName))
                     {
-                        oldValue = oldValue + openForm.fileNameInput.Text;
-                        currentOpenedFileName = oldValue;
+                        fileName = fileName + openForm.fileNameInput.Text;
+                        currentOpenedFileName = fileName;
                     }
                 }
                 openForm.Dispose();
@@ -140,11 +139,11 @@ namespace Shopping_Cart
                 currentOpenedFileName = lastFile;
             }
             // The name is captured here and written back after the cart is reset below.
-            string str2 = currentOpenedFileName;
+            string openedFileName = currentOpenedFileName;
             if (File.Exists(currentOpenedFileName))
             {
                 FileStream stream = new FileStream(currentOpenedFileName, FileMode.Open, FileAccess.Read);
-                StreamReader reader = new StreamReader((Stream) stream);
+                StreamReader reader = new StreamReader(stream);
                 this.itemsTable = new DataTable();
                 DataColumn column = new DataColumn {
                     ColumnName = "Category"
@@ -158,18 +157,18 @@ namespace Shopping_Cart
                     ColumnName = "Status"
                 };
                 this.itemsTable.Columns.Add(column);
-                string str3 = reader.ReadLine();
-                string str = "0";
-                object obj2 = null;
+                string firstLine = reader.ReadLine();
+                string fileVersion = "0";
+                string line = null;
                 // A saved list starts with this header, and its item lines begin on the next line.
-                if (str3 == ";Shopping Cart v 4.0 saved cart file")
+                if (firstLine == ";Shopping Cart v 4.0 saved cart file")
                 {
                     writeRegistry(@"Software\Fendalor Solutions\Shopping Cart\", "LastFile", currentOpenedFileName, false);
                     lastFile = currentOpenedFileName;
-                    str = "4.0";
-                    obj2 = reader.ReadLine();
+                    fileVersion = "4.0";
+                    line = reader.ReadLine();
                 }
-                else if (str3 == ";Shopping Cart v 4.0 master cart file")
+                else if (firstLine == ";Shopping Cart v 4.0 master cart file")
                 {
                     System.Windows.Forms.MessageBox.Show(@"You attempted to open a master list file as a normal list. Please use the open master list menu option instead.", "Note", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
                     // LastFile is cleared only when it points at this master file, so startup does
@@ -189,69 +188,69 @@ namespace Shopping_Cart
                     lastFile = currentOpenedFileName;
                     // With no known header this is a plain list, and the first line is already an
                     // item.
-                    obj2 = str3;
+                    line = firstLine;
                 }
-                ArrayList list = new ArrayList();
-                while (obj2 != null)
+                ArrayList categories = new ArrayList();
+                while (line != null)
                 {
-                    if (str == "4.0")
+                    if (fileVersion == "4.0")
                     {
                         // Each 4.0 line must contain two "||" separators, or Substring is given -1
                         // and throws. For "Dairy||Milk||1": category "Dairy", item "Milk", status
                         // "1".
-                        string category = obj2.ToString().Substring(0, obj2.ToString().IndexOf("||"));
-                        obj2 = obj2.ToString().Substring(obj2.ToString().IndexOf("||") + 2);
-                        string item = obj2.ToString().Substring(0, obj2.ToString().IndexOf("||"));
+                        string category = line.Substring(0, line.IndexOf("||"));
+                        line = line.Substring(line.IndexOf("||") + 2);
+                        string item = line.Substring(0, line.IndexOf("||"));
                         // A master-style empty category line "Dairy||||" gives item "" and status
                         // "".
-                        string status = obj2.ToString().Substring(obj2.ToString().IndexOf("||") + 2);
+                        string status = line.Substring(line.IndexOf("||") + 2);
                         DataRow row = this.itemsTable.NewRow();
                         row["Category"] = category;
                         row["Item"] = item;
                         row["Status"] = status;
                         this.itemsTable.Rows.Add(row);
-                        list.Add(category);
+                        categories.Add(category);
                     }
                     else
                     {
                         // Plain list lines carry no category or state, so every item goes to
                         // "General", unticked.
-                        string item = obj2.ToString();
-                        DataRow row2 = this.itemsTable.NewRow();
-                        row2["Category"] = "General";
-                        row2["Item"] = item;
-                        row2["Status"] = "0";
-                        this.itemsTable.Rows.Add(row2);
-                        list.Add("General");
+                        string item = line;
+                        DataRow row = this.itemsTable.NewRow();
+                        row["Category"] = "General";
+                        row["Item"] = item;
+                        row["Status"] = "0";
+                        this.itemsTable.Rows.Add(row);
+                        categories.Add("General");
                     }
-                    obj2 = reader.ReadLine();
+                    line = reader.ReadLine();
                 }
                 // One tab per distinct category. Tab order follows the list returned here.
-                list = this.RemoveDups(list);
+                categories = this.RemoveDups(categories);
                 this.clearCart("");
                 // The input panel is held off while tabs are rebuilt and restored at the end from
                 // showSIPAutomaticallyOnStartup.
                 this.inputPanel1.Enabled = false;
-                currentOpenedFileName = str2;
+                currentOpenedFileName = openedFileName;
                 TouchListBox box = null;
-                if (list.Count >= 1)
+                if (categories.Count >= 1)
                 {
-                    foreach (string str4 in list)
+                    foreach (string category in categories)
                     {
                         TabPage page = new TabPage {
-                            Text = str4,
-                            BackColor = Color.FromArgb(0xe9, 0xe9, 0xe9)
+                            Text = category,
+                            BackColor = Color.FromArgb(233, 233, 233)
                         };
                         this.tabControl1.TabPages.Add(page);
                         box = new TouchListBox();
                         box.Font = itemFont;
                         box.Name = this.itemEntry.Text.Replace(" ", "");
-                        box.BackColor = Color.FromArgb(0xe9, 0xe9, 0xe9);
+                        box.BackColor = Color.FromArgb(233, 233, 233);
                         box.ForeColor = Color.Black;
                         box.HorizontalAlignment = StringAlignment.Near;
-                        box.ItemBackgroundColor = Color.FromArgb(0xe9, 0xe9, 0xe9);
-                        box.ItemBackgroundColor2 = Color.FromArgb(0xe9, 0xe9, 0xe9);
-                        box.ItemBackgroundColorSelected = Color.FromArgb(0xe9, 0xe9, 0xe9);
+                        box.ItemBackgroundColor = Color.FromArgb(233, 233, 233);
+                        box.ItemBackgroundColor2 = Color.FromArgb(233, 233, 233);
+                        box.ItemBackgroundColorSelected = Color.FromArgb(233, 233, 233);
                         // Only these exact screen resolutions get a size; any other keeps the
                         // control's default location and size.
                         if ((Screen.PrimaryScreen.Bounds.Width == 240) && (Screen.PrimaryScreen.Bounds.Height == 320))
@@ -317,34 +316,34 @@ namespace Shopping_Cart
                         box.MouseUp += new MouseEventHandler(this.touchListBox1_OnMouseUp);
                         page.Controls.Add(box);
                     }
-                    foreach (DataRow row3 in this.itemsTable.Rows)
+                    foreach (DataRow row in this.itemsTable.Rows)
                     {
-                        foreach (TabPage page2 in this.tabControl1.TabPages)
+                        foreach (TabPage page in this.tabControl1.TabPages)
                         {
-                            if (page2.Text == row3["Category"].ToString())
+                            if (page.Text == row["Category"].ToString())
                             {
                                 // Each row's tab is selected before its item is added, because the
                                 // add call is not given a tab.
-                                this.tabControl1.SelectedIndex = this.tabControl1.TabPages.IndexOf(page2);
+                                this.tabControl1.SelectedIndex = this.tabControl1.TabPages.IndexOf(page);
                                 // A retainMarkedStatus value other than "0" or "1" adds no items.
                                 // The empty status from a "||||" line adds nothing either, and
                                 // with "1" neither does any status other than "0" or "1".
                                 switch (retainMarkedStatus)
                                 {
                                     case "0":
-                                        if (row3["Status"].ToString() != "")
-                                            this.addNewItemToCart(row3["Item"].ToString(), true, false);
+                                        if (row["Status"].ToString() != "")
+                                            this.addNewItemToCart(row["Item"].ToString(), true, false);
                                         break;
 
                                     case "1":
-                                        switch (row3["Status"].ToString())
+                                        switch (row["Status"].ToString())
                                         {
                                             case "0":
-                                                this.addNewItemToCart(row3["Item"].ToString(), true, false);
+                                                this.addNewItemToCart(row["Item"].ToString(), true, false);
                                                 break;
 
                                             case "1":
-                                                this.addNewItemToCart(row3["Item"].ToString(), true, true);
+                                                this.addNewItemToCart(row["Item"].ToString(), true, true);
                                                 break;
                                         }
                                         break;
@@ -413,15 +412,14 @@ namespace Shopping_Cart
                 }
                 openForm.Dispose();
             }
-            string str2 = fileName;
             if (File.Exists(fileName))
             {
                 // The registry and masterListFile are set before the header is checked. A
                 // wrong-kind file is forgotten below, in the registry only if it still names it.
-                writeRegistry(@"Software\Fendalor Solutions\Shopping Cart\", "MasterListFile", str2, false);
-                masterListFile = str2;
-                FileStream stream = new FileStream(str2, FileMode.Open, FileAccess.Read);
-                StreamReader reader = new StreamReader((Stream) stream);
+                writeRegistry(@"Software\Fendalor Solutions\Shopping Cart\", "MasterListFile", fileName, false);
+                masterListFile = fileName;
+                FileStream stream = new FileStream(fileName, FileMode.Open, FileAccess.Read);
+                StreamReader reader = new StreamReader(stream);
                 this.itemsTable = new DataTable();
                 DataColumn column = new DataColumn {
                     ColumnName = "Category"
@@ -435,15 +433,15 @@ namespace Shopping_Cart
                     ColumnName = "Status"
                 };
                 this.itemsTable.Columns.Add(column);
-                string str3 = reader.ReadLine();
-                string str = "0";
-                object obj2 = null;
-                if (str3 == ";Shopping Cart v 4.0 master cart file")
+                string firstLine = reader.ReadLine();
+                string fileVersion = "0";
+                string line = null;
+                if (firstLine == ";Shopping Cart v 4.0 master cart file")
                 {
-                    str = "4.0";
-                    obj2 = reader.ReadLine();
+                    fileVersion = "4.0";
+                    line = reader.ReadLine();
                 }
-                else if (str3 == ";Shopping Cart v 4.0 saved cart file")
+                else if (firstLine == ";Shopping Cart v 4.0 saved cart file")
                 {
                     System.Windows.Forms.MessageBox.Show(@"You attempted to open a regular list file as a master list. Please create or open a master list instead.", "Note", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
                     if (readRegistry(@"Software\Fendalor Solutions\Shopping Cart\", "MasterListFile") == fileName)
@@ -459,28 +457,28 @@ namespace Shopping_Cart
                 {
                     // With an unknown header, the version stays "0" and the loop below adds no
                     // rows, so the cart ends up with no tabs.
-                    obj2 = str3;
+                    line = firstLine;
                 }
-                ArrayList list = new ArrayList();
-                while (obj2 != null)
+                ArrayList categories = new ArrayList();
+                while (line != null)
                 {
-                    if (str == "4.0")
+                    if (fileVersion == "4.0")
                     {
-                        string category = obj2.ToString().Substring(0, obj2.ToString().IndexOf("||"));
-                        obj2 = obj2.ToString().Substring(obj2.ToString().IndexOf("||") + 2);
+                        string category = line.Substring(0, line.IndexOf("||"));
+                        line = line.Substring(line.IndexOf("||") + 2);
                         string item;
                         string status;
                         // "Dairy||Milk" has no second separator, so the item is "Milk" with status
                         // "0", matching lines saved with an unrecognized icon. An empty tab's
                         // "Dairy||||" gives item "" and status "".
-                        if (obj2.ToString().IndexOf("||") >= 0)
+                        if (line.IndexOf("||") >= 0)
                         {
-                            item = obj2.ToString().Substring(0, obj2.ToString().IndexOf("||"));
-                            status = obj2.ToString().Substring(obj2.ToString().IndexOf("||") + 2);
+                            item = line.Substring(0, line.IndexOf("||"));
+                            status = line.Substring(line.IndexOf("||") + 2);
                         }
                         else
                         {
-                            item = obj2.ToString();
+                            item = line;
                             status = "0";
                         }
                         DataRow row = this.itemsTable.NewRow();
@@ -488,29 +486,29 @@ namespace Shopping_Cart
                         row["Item"] = item;
                         row["Status"] = status;
                         this.itemsTable.Rows.Add(row);
-                        list.Add(category);
+                        categories.Add(category);
                     }
-                    obj2 = reader.ReadLine();
+                    line = reader.ReadLine();
                 }
-                list = this.RemoveDups(list);
+                categories = this.RemoveDups(categories);
                 this.clearCart("");
                 TouchListBox box = null;
-                foreach (string str4 in list)
+                foreach (string category in categories)
                 {
                     TabPage page = new TabPage {
-                        Text = str4,
-                        BackColor = Color.FromArgb(0xe9, 0xe9, 0xe9)
+                        Text = category,
+                        BackColor = Color.FromArgb(233, 233, 233)
                     };
                     this.tabControl1.TabPages.Add(page);
                     box = new TouchListBox();
                     box.Font = itemFont;
                     box.Name = this.itemEntry.Text.Replace(" ", "");
-                    box.BackColor = Color.FromArgb(0xe9, 0xe9, 0xe9);
+                    box.BackColor = Color.FromArgb(233, 233, 233);
                     box.ForeColor = Color.Black;
                     box.HorizontalAlignment = StringAlignment.Near;
-                    box.ItemBackgroundColor = Color.FromArgb(0xe9, 0xe9, 0xe9);
-                    box.ItemBackgroundColor2 = Color.FromArgb(0xe9, 0xe9, 0xe9);
-                    box.ItemBackgroundColorSelected = Color.FromArgb(0xe9, 0xe9, 0xe9);
+                    box.ItemBackgroundColor = Color.FromArgb(233, 233, 233);
+                    box.ItemBackgroundColor2 = Color.FromArgb(233, 233, 233);
+                    box.ItemBackgroundColorSelected = Color.FromArgb(233, 233, 233);
                     if ((Screen.PrimaryScreen.Bounds.Width == 240) && (Screen.PrimaryScreen.Bounds.Height == 320))
                     {
                         box.Location = new System.Drawing.Point(0, 0);
@@ -574,15 +572,15 @@ namespace Shopping_Cart
                     box.MouseUp += new MouseEventHandler(this.touchListBox1_OnMouseUp);
                     page.Controls.Add(box);
                 }
-                foreach (DataRow row2 in this.itemsTable.Rows)
+                foreach (DataRow row in this.itemsTable.Rows)
                 {
-                    foreach (TabPage page2 in this.tabControl1.TabPages)
+                    foreach (TabPage page in this.tabControl1.TabPages)
                     {
-                        if (page2.Text == row2["Category"].ToString())
+                        if (page.Text == row["Category"].ToString())
                         {
                             // As in openCart, the tab is selected first because items go into the
                             // selected tab.
-                            this.tabControl1.SelectedIndex = this.tabControl1.TabPages.IndexOf(page2);
+                            this.tabControl1.SelectedIndex = this.tabControl1.TabPages.IndexOf(page);
                             // retainMasterListMarkedStatus is separate from the normal list
                             // setting, so ticks can be kept for one list kind and dropped for the
                             // other.
@@ -590,19 +588,19 @@ namespace Shopping_Cart
                             {
                                 case "0":
                                     // The empty status of an empty tab's line adds no item.
-                                    if (row2["Status"].ToString() != "")
-                                        this.addNewItemToCart(row2["Item"].ToString(), true, false);
+                                    if (row["Status"].ToString() != "")
+                                        this.addNewItemToCart(row["Item"].ToString(), true, false);
                                     break;
 
                                 case "1":
-                                    switch (row2["Status"].ToString())
+                                    switch (row["Status"].ToString())
                                     {
                                         case "0":
-                                            this.addNewItemToCart(row2["Item"].ToString(), true, false);
+                                            this.addNewItemToCart(row["Item"].ToString(), true, false);
                                             break;
 
                                         case "1":
-                                            this.addNewItemToCart(row2["Item"].ToString(), true, true);
+                                            this.addNewItemToCart(row["Item"].ToString(), true, true);
                                             break;
                                     }
                                     break;
