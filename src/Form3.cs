@@ -46,26 +46,26 @@ namespace Shopping_Cart
             {
                 if ((Screen.PrimaryScreen.Bounds.Width == 240) && (Screen.PrimaryScreen.Bounds.Height == 320))
                 {
-                    this.treeView1.Size = new Size(240, 0xee);
-                    this.treeView1.Indent = 0x11;
+                    this.treeView1.Size = new Size(240, 238);
+                    this.treeView1.Indent = 17;
                     this.imageList1.ImageSize = new Size(12, 12);
                 }
                 else if ((Screen.PrimaryScreen.Bounds.Width == 240) && (Screen.PrimaryScreen.Bounds.Height == 400))
                 {
-                    this.treeView1.Size = new Size(240, 0x13e);
-                    this.treeView1.Indent = 0x11;
+                    this.treeView1.Size = new Size(240, 318);
+                    this.treeView1.Indent = 17;
                     this.imageList1.ImageSize = new Size(12, 12);
                 }
                 else if ((Screen.PrimaryScreen.Bounds.Width == 320) && (Screen.PrimaryScreen.Bounds.Height == 320))
                 {
                     this.treeView1.Size = new Size(320, 210);
                     this.treeView1.Location = new Point(0, 40);
-                    this.treeView1.Indent = 0x11;
+                    this.treeView1.Indent = 17;
                     this.imageList1.ImageSize = new Size(12, 12);
                 }
                 else if ((Screen.PrimaryScreen.Bounds.Width == 480) && (Screen.PrimaryScreen.Bounds.Height == 640))
                 {
-                    this.treeView1.Size = new Size(480, 0x1dd);
+                    this.treeView1.Size = new Size(480, 477);
                 }
                 else if ((Screen.PrimaryScreen.Bounds.Width == 480) && (Screen.PrimaryScreen.Bounds.Height == 800))
                 {
@@ -109,16 +109,16 @@ namespace Shopping_Cart
             this.menuItem2.Click += new EventHandler(this.menuItem2_Click);
             this.treeView1.ImageIndex = 0;
             this.treeView1.ImageList = this.imageList1;
-            this.treeView1.Indent = 0x23;
-            this.treeView1.Location = new Point(0, 0x3b);
+            this.treeView1.Indent = 35;
+            this.treeView1.Location = new Point(0, 59);
             this.treeView1.Name = "treeView1";
             this.treeView1.PathSeparator = Path.DirectorySeparatorChar.ToString();
             this.treeView1.Nodes.AddRange(new System.Windows.Forms.TreeNode[] { new System.Windows.Forms.TreeNode("My Device", 0, 0) });
             this.treeView1.SelectedImageIndex = 1;
-            this.treeView1.Size = new Size(480, 0x27d);
+            this.treeView1.Size = new Size(480, 637);
             this.treeView1.TabIndex = 0;
             this.treeView1.AfterSelect += new TreeViewEventHandler(this.treeView1_AfterSelect);
-            this.imageList1.ImageSize = new Size(0x18, 0x18);
+            this.imageList1.ImageSize = new Size(24, 24);
             this.imageList1.Images.Clear();
             this.imageList1.Images.Add((Image) resources.GetObject("resource"));
             this.imageList1.Images.Add((Image) resources.GetObject("resource1"));
@@ -131,15 +131,15 @@ namespace Shopping_Cart
             this.label1.Font = new Font("Tahoma", 8f, FontStyle.Bold);
             this.label1.Location = new Point(0, 0);
             this.label1.Name = "label1";
-            this.label1.Size = new Size(480, 0x38);
+            this.label1.Size = new Size(480, 56);
             this.label1.Text = "Select the folder that will show as the default folder in save and open dialogs.";
             base.AutoScaleDimensions = new SizeF(192f, 192f);
             base.AutoScaleMode = AutoScaleMode.None;
             base.AutoScroll = true;
-            base.ClientSize = new Size(480, 0x2b8);
+            base.ClientSize = new Size(480, 696);
             base.Controls.Add(this.panel1);
             base.Controls.Add(this.treeView1);
-            base.Location = new Point(0, 0x34);
+            base.Location = new Point(0, 52);
             base.StartPosition = FormStartPosition.Manual;
             base.Menu = this.mainMenu1;
             base.Name = "Form3";
@@ -170,9 +170,9 @@ namespace Shopping_Cart
                 string[] directories = Directory.GetDirectories(directoryValue);
                 if (directories.Length != 0)
                 {
-                    foreach (string str in directories)
+                    foreach (string directory in directories)
                     {
-                        this.substringDirectory = str.Substring(str.LastIndexOf(Path.DirectorySeparatorChar) + 1, (str.Length - str.LastIndexOf(Path.DirectorySeparatorChar)) - 1);
+                        this.substringDirectory = directory.Substring(directory.LastIndexOf(Path.DirectorySeparatorChar) + 1, (directory.Length - directory.LastIndexOf(Path.DirectorySeparatorChar)) - 1);
                         System.Windows.Forms.TreeNode node = new System.Windows.Forms.TreeNode(this.substringDirectory) {
                             ImageIndex = 1,
                             SelectedImageIndex = 1
@@ -185,11 +185,11 @@ namespace Shopping_Cart
             {
                 // Image 2 marks the denied entry. It also gives the node a child, so selecting it
                 // again does not query the folder again.
-                System.Windows.Forms.TreeNode node2 = new System.Windows.Forms.TreeNode("Access denied") {
+                System.Windows.Forms.TreeNode node = new System.Windows.Forms.TreeNode("Access denied") {
                     ImageIndex = 2,
                     SelectedImageIndex = 2
                 };
-                parentNode.Nodes.Add(node2);
+                parentNode.Nodes.Add(node);
             }
         }
 

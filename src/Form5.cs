@@ -49,16 +49,16 @@ namespace Shopping_Cart
             {
                 this.touchListBox1.BringToFront();
                 this.touchListBox1.Items.Clear();
-                ArrayList list = new ArrayList();
-                list.AddRange(Directory.GetDirectories(directoryValue));
-                list.Sort();
-                if (list.Count != 0)
+                ArrayList folderList = new ArrayList();
+                folderList.AddRange(Directory.GetDirectories(directoryValue));
+                folderList.Sort();
+                if (folderList.Count != 0)
                 {
-                    foreach (string str2 in list)
+                    foreach (string folder in folderList)
                     {
                         // Keeps the text after the last separator, e.g. "/Temp/Lists" gives
                         // "Lists" (length 11, index 5, 11 - 5 - 1 = 5 characters).
-                        this.substringDirectory = str2.Substring(str2.LastIndexOf(Path.DirectorySeparatorChar) + 1, (str2.Length - str2.LastIndexOf(Path.DirectorySeparatorChar)) - 1);
+                        this.substringDirectory = folder.Substring(folder.LastIndexOf(Path.DirectorySeparatorChar) + 1, (folder.Length - folder.LastIndexOf(Path.DirectorySeparatorChar)) - 1);
                         TouchListBox.TouchListItem item = new TouchListBox.TouchListItem
                         {
                             Text = this.substringDirectory,
@@ -70,14 +70,14 @@ namespace Shopping_Cart
                         this.touchListBox1.Items.Add(item);
                     }
                 }
-                ArrayList list2 = new ArrayList();
-                list2.AddRange(Directory.GetFiles(directoryValue));
-                list2.Sort();
-                if (list2.Count != 0)
+                ArrayList fileList = new ArrayList();
+                fileList.AddRange(Directory.GetFiles(directoryValue));
+                fileList.Sort();
+                if (fileList.Count != 0)
                 {
-                    foreach (string str2 in list2)
+                    foreach (string file in fileList)
                     {
-                        this.substringFile = str2.Substring(str2.LastIndexOf(Path.DirectorySeparatorChar) + 1, (str2.Length - str2.LastIndexOf(Path.DirectorySeparatorChar)) - 1);
+                        this.substringFile = file.Substring(file.LastIndexOf(Path.DirectorySeparatorChar) + 1, (file.Length - file.LastIndexOf(Path.DirectorySeparatorChar)) - 1);
                         TouchListBox.TouchListItem item = new TouchListBox.TouchListItem
                         {
                             Text = this.substringFile,
@@ -151,39 +151,39 @@ namespace Shopping_Cart
                 // as it is.
                 if ((Screen.PrimaryScreen.Bounds.Width == 240) && (Screen.PrimaryScreen.Bounds.Height == 320))
                 {
-                    this.rootDirectory.Location = new Point(0xc4, 0x35);
-                    this.upDirectory.Location = new Point(0xda, 0x35);
-                    this.touchListBox1.Size = new Size(240, 0xbc);
+                    this.rootDirectory.Location = new Point(196, 53);
+                    this.upDirectory.Location = new Point(218, 53);
+                    this.touchListBox1.Size = new Size(240, 188);
                     this.touchListBox1.Location = new Point(0, 80);
-                    this.touchListBox1.ItemHeight = 0x11;
+                    this.touchListBox1.ItemHeight = 17;
                     this.touchListBox1.SpaceBetweenIconAndText = 10;
                     this.imageList1.ImageSize = new Size(12, 12);
                 }
                 else if ((Screen.PrimaryScreen.Bounds.Width == 240) && (Screen.PrimaryScreen.Bounds.Height == 400))
                 {
-                    this.rootDirectory.Location = new Point(0xc4, 0x35);
-                    this.upDirectory.Location = new Point(0xda, 0x35);
-                    this.touchListBox1.Size = new Size(240, 0x10c);
+                    this.rootDirectory.Location = new Point(196, 53);
+                    this.upDirectory.Location = new Point(218, 53);
+                    this.touchListBox1.Size = new Size(240, 268);
                     this.touchListBox1.Location = new Point(0, 80);
-                    this.touchListBox1.ItemHeight = 0x11;
+                    this.touchListBox1.ItemHeight = 17;
                     this.touchListBox1.SpaceBetweenIconAndText = 10;
                     this.imageList1.ImageSize = new Size(12, 12);
                 }
                 else if ((Screen.PrimaryScreen.Bounds.Width == 320) && (Screen.PrimaryScreen.Bounds.Height == 320))
                 {
-                    this.rootDirectory.Location = new Point(0x105, 70);
-                    this.upDirectory.Location = new Point(0x123, 70);
+                    this.rootDirectory.Location = new Point(261, 70);
+                    this.upDirectory.Location = new Point(291, 70);
                     this.touchListBox1.Size = new Size(320, 150);
                     this.touchListBox1.Location = new Point(0, 100);
-                    this.touchListBox1.ItemHeight = 0x11;
+                    this.touchListBox1.ItemHeight = 17;
                     this.touchListBox1.SpaceBetweenIconAndText = 10;
                     this.imageList1.ImageSize = new Size(12, 12);
                 }
                 else if ((Screen.PrimaryScreen.Bounds.Width == 480) && (Screen.PrimaryScreen.Bounds.Height == 640))
                 {
-                    this.upDirectory.Location = new Point(0x1b4, 0x6a);
-                    this.touchListBox1.Size = new Size(480, 0x17f);
-                    this.touchListBox1.Location = new Point(0, 0x99);
+                    this.upDirectory.Location = new Point(436, 106);
+                    this.touchListBox1.Size = new Size(480, 383);
+                    this.touchListBox1.Location = new Point(0, 153);
                 }
                 else if ((Screen.PrimaryScreen.Bounds.Width == 480) && (Screen.PrimaryScreen.Bounds.Height == 800))
                 {
@@ -192,8 +192,7 @@ namespace Shopping_Cart
                 this.fileSystemPath.Text = this.currentPath;
                 // A slash cannot appear in a file name, so a short date like M/d/yyyy becomes
                 // M-d-yyyy.txt.
-                string str = DateTime.Now.ToShortDateString().Replace("/", "-") + ".txt";
-                this.fileNameInput.Text = str;
+                this.fileNameInput.Text = DateTime.Now.ToShortDateString().Replace("/", "-") + ".txt";
                 this.fileNameInput.Focus();
             }
             catch (System.Exception exception)
@@ -227,19 +226,19 @@ namespace Shopping_Cart
             this.touchListBox1.HorizontalAlignment = StringAlignment.Near;
             this.touchListBox1.ItemBackgroundColor = Color.White;
             this.touchListBox1.ItemBackgroundColor2 = Color.White;
-            this.touchListBox1.ItemBackgroundColorSelected = Color.FromArgb(0x34, 0x9e, 0);
+            this.touchListBox1.ItemBackgroundColorSelected = Color.FromArgb(52, 158, 0);
             this.touchListBox1.ItemBackgroundImage = null;
             this.touchListBox1.ItemBackgroundImage2 = null;
             this.touchListBox1.ItemBackgroundImageSelected = null;
-            this.touchListBox1.ItemHeight = 0x23;
-            this.touchListBox1.Location = new Point(0, 0x99);
+            this.touchListBox1.ItemHeight = 35;
+            this.touchListBox1.Location = new Point(0, 153);
             this.touchListBox1.MoveThreshold = 15;
             this.touchListBox1.Name = "touchListBox1";
             this.touchListBox1.SelectedIndex = -1;
             this.touchListBox1.ShowCategoryIcons = true;
             this.touchListBox1.ShowIcons = true;
             this.touchListBox1.ShowSubText = false;
-            this.touchListBox1.Size = new Size(480, 0x21f);
+            this.touchListBox1.Size = new Size(480, 543);
             this.touchListBox1.SpaceBetweenCategoryIconAndText = 0;
             this.touchListBox1.SpaceBetweenIconAndText = 20;
             this.touchListBox1.SpaceLeft = 0;
@@ -247,45 +246,45 @@ namespace Shopping_Cart
             this.touchListBox1.SubTextColor = Color.Red;
             this.touchListBox1.SubTextColorSelected = Color.Red;
             this.touchListBox1.SubTextFont = new Font("Tahoma", 10f, FontStyle.Strikeout);
-            this.touchListBox1.TabIndex = 0x10;
+            this.touchListBox1.TabIndex = 16;
             this.touchListBox1.Text = "touchListBox1";
             this.touchListBox1.TextColor = Color.Black;
             this.touchListBox1.TextColorSelected = Color.Black;
             this.touchListBox1.VerticalAlignment = StringAlignment.Center;
             this.touchListBox1.ItemClick += new TouchListBox.OnItemClick(this.tlb_Click);
-            this.imageList1.ImageSize = new Size(0x18, 0x18);
+            this.imageList1.ImageSize = new Size(24, 24);
             this.imageList1.Images.Clear();
             this.imageList1.Images.Add((Image) resources.GetObject("resource"));
             this.imageList1.Images.Add((Image) resources.GetObject("resource1"));
             this.imageList1.Images.Add((Image) resources.GetObject("resource2"));
             this.imageList1.Images.Add((Image) resources.GetObject("resource3"));
             this.upDirectory.Anchor = AnchorStyles.None;
-            this.upDirectory.Location = new Point(0x1b5, 0x6a);
+            this.upDirectory.Location = new Point(437, 106);
             this.upDirectory.Name = "upDirectory";
-            this.upDirectory.Size = new Size(40, 0x29);
+            this.upDirectory.Size = new Size(40, 41);
             this.upDirectory.TabIndex = 15;
             this.upDirectory.Text = "..";
             this.upDirectory.Click += new EventHandler(this.upDirectory_Click);
             this.menuItem2.Text = "Cancel";
             this.menuItem2.Click += new EventHandler(this.menuItem2_Click);
-            this.rootDirectory.Location = new Point(0x187, 0x6a);
+            this.rootDirectory.Location = new Point(391, 106);
             this.rootDirectory.Name = "rootDirectory";
-            this.rootDirectory.Size = new Size(40, 0x29);
+            this.rootDirectory.Size = new Size(40, 41);
             this.rootDirectory.TabIndex = 14;
             this.rootDirectory.Text = @"\";
             this.rootDirectory.Click += new EventHandler(this.rootDirectory_Click);
-            this.fileSystemPath.Location = new Point(3, 0x6a);
+            this.fileSystemPath.Location = new Point(3, 106);
             this.fileSystemPath.Name = "fileSystemPath";
-            this.fileSystemPath.Size = new Size(382, 0x29);
+            this.fileSystemPath.Size = new Size(382, 41);
             this.fileSystemPath.TabIndex = 13;
-            this.label2.Location = new Point(3, 0x3f);
+            this.label2.Location = new Point(3, 63);
             this.label2.Name = "label2";
-            this.label2.Size = new Size(0x76, 30);
+            this.label2.Size = new Size(118, 30);
             this.label2.Text = "Filename:";
             this.fileNameInput.Enabled = false;
-            this.fileNameInput.Location = new Point(0x7f, 0x3b);
+            this.fileNameInput.Location = new Point(127, 59);
             this.fileNameInput.Name = "fileNameInput";
-            this.fileNameInput.Size = new Size(350, 0x29);
+            this.fileNameInput.Size = new Size(350, 41);
             this.fileNameInput.TabIndex = 12;
             this.menuItem1.Text = "Open";
             this.menuItem1.Click += new EventHandler(this.menuItem1_Click);
@@ -293,14 +292,14 @@ namespace Shopping_Cart
             this.label1.Font = new Font("Tahoma", 8f, FontStyle.Bold);
             this.label1.Location = new Point(0, 0);
             this.label1.Name = "label1";
-            this.label1.Size = new Size(480, 0x38);
+            this.label1.Size = new Size(480, 56);
             this.label1.Text = "Select a file to open.";
             this.mainMenu2.MenuItems.Add(this.menuItem1);
             this.mainMenu2.MenuItems.Add(this.menuItem2);
             base.AutoScaleDimensions = new SizeF(192f, 192f);
             base.AutoScaleMode = AutoScaleMode.None;
             base.AutoScroll = true;
-            base.ClientSize = new Size(480, 0x2b8);
+            base.ClientSize = new Size(480, 696);
             base.Controls.Add(this.touchListBox1);
             base.Controls.Add(this.upDirectory);
             base.Controls.Add(this.rootDirectory);
@@ -308,7 +307,7 @@ namespace Shopping_Cart
             base.Controls.Add(this.label2);
             base.Controls.Add(this.fileNameInput);
             base.Controls.Add(this.label1);
-            base.Location = new Point(0, 0x34);
+            base.Location = new Point(0, 52);
             base.StartPosition = FormStartPosition.Manual;
             base.Menu = this.mainMenu2;
             base.Name = "Form5";
