@@ -193,7 +193,6 @@ namespace Shopping_Cart
         }
         private void saveCart(bool alsoExit, bool useCurrentOpenedFile, bool saveFileAuto, bool saveAs)
         {
-            bool trueFile = true;
             string messageToSave, fileNameToSave, checkedIcon;
             // Master lists are refused here, and nothing is written.
             if (isMasterListOpen)
@@ -296,7 +295,7 @@ namespace Shopping_Cart
                 }
                 else
                 {
-                    if (useCurrentOpenedFile == trueFile)
+                    if (useCurrentOpenedFile == true)
                     {
                         // Saving over the current file happens only if that file still exists.
                         // Otherwise the user is asked for a location, as with a new file.
@@ -345,7 +344,7 @@ namespace Shopping_Cart
                 }
                 else
                 {
-                    if (alsoExit == trueFile & fileNameToSave != "")
+                    if (alsoExit == true & fileNameToSave != "")
                         this.Close();
                 }
             }

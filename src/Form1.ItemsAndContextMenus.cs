@@ -20,11 +20,9 @@ namespace Shopping_Cart
 			// Adds one entry to the list on the selected tab. If no tab exists nothing is added,
 			// but the entry box is still cleared. When savedCart is true the item is only appended
 			// and UpdateList is not called here.
-			bool value = true;
 			TouchListBox.TouchListItem _item;
 			if (tabControl1.TabPages.Count>0)
 			{
-				_item = new TouchListBox.TouchListItem();
 				_item = new TouchListBox.TouchListItem();
 				_item.Text = cartText;
 				_item.IsCategory = false;
@@ -34,7 +32,7 @@ namespace Shopping_Cart
 
 				if (CheckedStatus == false)
 					_item.ItemIcon = iconUnchecked;
-				if (CheckedStatus == value)
+				if (CheckedStatus == true)
 					_item.ItemIcon = iconChecked;
 
 				TouchListBox iList = null;
@@ -246,10 +244,9 @@ namespace Shopping_Cart
 					// The icon area is the icon size plus the spacing plus a 2-pixel margin.
 					if (e.X > (spaceBetweenIconAndText+itemSize+2)) // only if tapped beyond the icon area
 					{
-						itemToDelete = new TouchListBox.TouchListItem();
 						// itemToDelete keeps the selected item so the menu handlers act on it
 						// after the menu closes.
-						itemToDelete = (TouchListBox.TouchListItem)iList.Items[iList.SelectedIndex];
+						itemToDelete = iList.Items[iList.SelectedIndex];
 
 						MenuItem m_miItem = new MenuItem();
 						m_miItem.Text = itemContextMenuItemL +": "+iList.Items[iList.SelectedIndex].Text;
@@ -307,8 +304,7 @@ namespace Shopping_Cart
 					{
 						if (longPressHoldToCheckItems == "1")  // context menu with checked/unchecked tap
 						{
-							itemToDelete = new TouchListBox.TouchListItem();
-							itemToDelete = (TouchListBox.TouchListItem)iList.Items[iList.SelectedIndex];
+							itemToDelete = iList.Items[iList.SelectedIndex];
 							string iconName =  itemToDelete.ItemIcon.Substring(itemToDelete.ItemIcon.LastIndexOf(System.IO.Path.DirectorySeparatorChar)+1);
 
 							MenuItem m_miItem = new MenuItem();
@@ -338,7 +334,7 @@ namespace Shopping_Cart
 						else if (longPressHoldToCheckItems == "2")  // direct longpress hold to toggle check/uncheck
 						{
 							// Returns early so no menu is shown for the direct toggle.
-							touchListBox1_ItemClick(control, (EventArgs)e);
+							touchListBox1_ItemClick(control, e);
 							return;
 						}
 					}

@@ -85,8 +85,8 @@ namespace Shopping_Cart
 
                 // The fonts are built from the stored sizes, which are 10 points after a first run
                 // on the small screens.
-                itemFont = new Font("Tahoma", (float)itemFontSize, FontStyle.Regular);
-                tabFont = new Font("Tahoma", (float)tabFontSize, FontStyle.Regular);
+                itemFont = new Font("Tahoma", itemFontSize, FontStyle.Regular);
+                tabFont = new Font("Tahoma", tabFontSize, FontStyle.Regular);
 
                 shoppingCartLabel enterNewShoppingItem = new shoppingCartLabel();
                 enterNewShoppingItem.Name = "enterNewShoppingItem";

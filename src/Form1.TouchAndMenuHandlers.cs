@@ -20,7 +20,7 @@ namespace Shopping_Cart
                 // this handler does nothing.
                 if (longPressHoldToCheckItems == "0")
                 {
-                    TouchListBox TLB = default(TouchListBox);
+                    TouchListBox TLB = null;
                     // The last TouchListBox found on the selected tab wins. If none is found, TLB
                     // stays null and the next lines throw, which the catch reports as an error.
                     foreach (Control c in this.tabControl1.TabPages[tabControl1.SelectedIndex].Controls)
@@ -176,7 +176,7 @@ namespace Shopping_Cart
                 }
                 m_context = new ContextMenu();
                 // A new ContextMenu is created on every press before CheckContext is called.
-                CheckContext(e, TLB, ((Control)TLB).Handle);
+                CheckContext(e, TLB, TLB.Handle);
             }
             catch (Exception ex)
             {
@@ -290,7 +290,7 @@ namespace Shopping_Cart
             {
                 base.OnMouseDown(e);
                 m_context = new ContextMenu();
-                CheckContext1(e, addItemToCart, ((Control)addItemToCart).Handle);
+                CheckContext1(e, addItemToCart, addItemToCart.Handle);
             }
             catch (Exception ex)
             {

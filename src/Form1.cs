@@ -353,7 +353,6 @@ namespace Shopping_Cart
         public static void writeRegistry(string registryPath, string registryKey, string registryValue, bool dWord)
         {
             RegistryKey registryWrite;
-            bool trueDWord = true;
             registryWrite = Registry.LocalMachine.OpenSubKey(registryPath.TrimEnd('\\'), true);
             switch (dWord)
             {
@@ -362,7 +361,7 @@ namespace Shopping_Cart
                     break;
 
                 case true:
-                    if (dWord == trueDWord)
+                    if (dWord == true)
                     {
                         registryWrite.SetValue(registryKey, registryValue, RegistryValueKind.DWord);
                     }
