@@ -148,7 +148,7 @@ namespace Shopping_Cart
 		/// A long press with text in the entry box builds the category menu. A short tap with text
 		/// adds that text as an unchecked item to the current tab.
 		/// </summary>
-		protected void CheckContext1(MouseEventArgs e, Control control, IntPtr hwnd)
+		protected void CheckCategoryContext(MouseEventArgs e, Control control, IntPtr hwnd)
 		{
 			// Same as CheckContext below but adding new categories and ignoring contextmenu item tap.
 			m_justDidContext = false;
@@ -188,7 +188,7 @@ namespace Shopping_Cart
 							m_context.MenuItems.Add(m_miItem);
 						}
 					
-						ShowContext1(control, eContext);
+						ShowCategoryContext(control, eContext);
 					}
 				}
 				else
@@ -201,7 +201,7 @@ namespace Shopping_Cart
 			}
 		}
 
-		protected void ShowContext1(Control control, ContextPopupEventArgs eContext)
+		protected void ShowCategoryContext(Control control, ContextPopupEventArgs eContext)
 		{
 			if (m_context != null)
 			{

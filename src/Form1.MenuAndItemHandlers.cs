@@ -129,7 +129,7 @@ namespace Shopping_Cart
 
         private void addItemToCart_Click(object sender, EventArgs e)
         {
-            // A short tap has already added the item on the press (CheckContext1) and emptied
+            // A short tap has already added the item on the press (CheckCategoryContext) and emptied
             // the entry box, and a press that showed the category menu adds nothing.
             if (!m_justDidContext && itemEntry.Text != "")
             {

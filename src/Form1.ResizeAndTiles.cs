@@ -41,10 +41,10 @@ namespace Shopping_Cart {
             shoppingCartLabel cartLabel = new shoppingCartLabel();
             // Only the form's direct children are searched. A control named "add" inside a panel
             // or tab page is not found. If several match, the last one wins.
-            foreach (Control x in Controls) {
-                switch (x.Name) {
+            foreach (Control control in Controls) {
+                switch (control.Name) {
                     case "add":
-                        cartLabel = (shoppingCartLabel) x;
+                        cartLabel = (shoppingCartLabel) control;
                         break;
                 }
             }
@@ -54,14 +54,14 @@ namespace Shopping_Cart {
                 tabControl1.Location = new Point(0, 79);
                 tabControl1.Size = new Size(240, 190);
                 foreach (TabPage tabpage in tabControl1.TabPages) {
-                    foreach (Control x in tabpage.Controls) {
+                    foreach (Control control in tabpage.Controls) {
                         // The match is on the exact full type name. A class derived from
                         // TouchListBox has a different name and is skipped, and so is a list
                         // nested deeper than a tab page's direct children.
-                        if (x.GetType().ToString() == "mirabyte.Mobile.TouchControls.TouchListBox") {
-                            TouchListBox y = (TouchListBox) x;
-                            y.Location = new Point(0, 0);
-                            y.Size = new Size(240, 160);
+                        if (control.GetType().ToString() == "mirabyte.Mobile.TouchControls.TouchListBox") {
+                            TouchListBox listBox = (TouchListBox) control;
+                            listBox.Location = new Point(0, 0);
+                            listBox.Size = new Size(240, 160);
                         }
                     }
                 }
@@ -94,11 +94,11 @@ namespace Shopping_Cart {
                 tabControl1.Location = new Point(0, 79);
                 tabControl1.Size = new Size(320, 110);
                 foreach (TabPage tabpage in tabControl1.TabPages) {
-                    foreach (Control x in tabpage.Controls) {
-                        if (x.GetType().ToString() == "mirabyte.Mobile.TouchControls.TouchListBox") {
-                            TouchListBox y = (TouchListBox) x;
-                            y.Location = new Point(0, 0);
-                            y.Size = new Size(320, 80);
+                    foreach (Control control in tabpage.Controls) {
+                        if (control.GetType().ToString() == "mirabyte.Mobile.TouchControls.TouchListBox") {
+                            TouchListBox listBox = (TouchListBox) control;
+                            listBox.Location = new Point(0, 0);
+                            listBox.Size = new Size(320, 80);
                         }
                     }
                 }
@@ -128,11 +128,11 @@ namespace Shopping_Cart {
                 tabControl1.Location = new Point(0, 79);
                 tabControl1.Size = new Size(240, 270);
                 foreach (TabPage tabpage in tabControl1.TabPages) {
-                    foreach (Control x in tabpage.Controls) {
-                        if (x.GetType().ToString() == "mirabyte.Mobile.TouchControls.TouchListBox") {
-                            TouchListBox y = (TouchListBox) x;
-                            y.Location = new Point(0, 0);
-                            y.Size = new Size(240, 240);
+                    foreach (Control control in tabpage.Controls) {
+                        if (control.GetType().ToString() == "mirabyte.Mobile.TouchControls.TouchListBox") {
+                            TouchListBox listBox = (TouchListBox) control;
+                            listBox.Location = new Point(0, 0);
+                            listBox.Size = new Size(240, 240);
                         }
                     }
                 }
@@ -159,11 +159,11 @@ namespace Shopping_Cart {
                 tabControl1.Location = new Point(0, 79);
                 tabControl1.Size = new Size(400, 110);
                 foreach (TabPage tabpage in tabControl1.TabPages) {
-                    foreach (Control x in tabpage.Controls) {
-                        if (x.GetType().ToString() == "mirabyte.Mobile.TouchControls.TouchListBox") {
-                            TouchListBox y = (TouchListBox) x;
-                            y.Location = new Point(0, 0);
-                            y.Size = new Size(400, 80);
+                    foreach (Control control in tabpage.Controls) {
+                        if (control.GetType().ToString() == "mirabyte.Mobile.TouchControls.TouchListBox") {
+                            TouchListBox listBox = (TouchListBox) control;
+                            listBox.Location = new Point(0, 0);
+                            listBox.Size = new Size(400, 80);
                         }
                     }
                 }
@@ -193,11 +193,11 @@ namespace Shopping_Cart {
                 tabControl1.Location = new Point(0, 155);
                 tabControl1.Size = new Size(480, 381);
                 foreach (TabPage tabpage in tabControl1.TabPages) {
-                    foreach (Control x in tabpage.Controls) {
-                        if (x.GetType().ToString() == "mirabyte.Mobile.TouchControls.TouchListBox") {
-                            TouchListBox y = (TouchListBox) x;
-                            y.Location = new Point(0, 0);
-                            y.Size = new Size(480, 330);
+                    foreach (Control control in tabpage.Controls) {
+                        if (control.GetType().ToString() == "mirabyte.Mobile.TouchControls.TouchListBox") {
+                            TouchListBox listBox = (TouchListBox) control;
+                            listBox.Location = new Point(0, 0);
+                            listBox.Size = new Size(480, 330);
                         }
                     }
                 }
@@ -225,11 +225,11 @@ namespace Shopping_Cart {
                 tabControl1.Location = new Point(0, 159);
                 tabControl1.Size = new Size(640, 220);
                 foreach (TabPage tabpage in tabControl1.TabPages) {
-                    foreach (Control x in tabpage.Controls) {
-                        if (x.GetType().ToString() == "mirabyte.Mobile.TouchControls.TouchListBox") {
-                            TouchListBox y = (TouchListBox) x;
-                            y.Location = new Point(0, 0);
-                            y.Size = new Size(640, 170);
+                    foreach (Control control in tabpage.Controls) {
+                        if (control.GetType().ToString() == "mirabyte.Mobile.TouchControls.TouchListBox") {
+                            TouchListBox listBox = (TouchListBox) control;
+                            listBox.Location = new Point(0, 0);
+                            listBox.Size = new Size(640, 170);
                         }
                     }
                 }
@@ -258,11 +258,11 @@ namespace Shopping_Cart {
                 tabControl1.Location = new Point(0, 155);
                 tabControl1.Size = new Size(480, 541);
                 foreach (TabPage tabpage in tabControl1.TabPages) {
-                    foreach (Control x in tabpage.Controls) {
-                        if (x.GetType().ToString() == "mirabyte.Mobile.TouchControls.TouchListBox") {
-                            TouchListBox y = (TouchListBox) x;
-                            y.Location = new Point(0, 0);
-                            y.Size = new Size(480, 490);
+                    foreach (Control control in tabpage.Controls) {
+                        if (control.GetType().ToString() == "mirabyte.Mobile.TouchControls.TouchListBox") {
+                            TouchListBox listBox = (TouchListBox) control;
+                            listBox.Location = new Point(0, 0);
+                            listBox.Size = new Size(480, 490);
                         }
                     }
                 }
@@ -288,11 +288,11 @@ namespace Shopping_Cart {
                 tabControl1.Location = new Point(0, 155);
                 tabControl1.Size = new Size(800, 222);
                 foreach (TabPage tabpage in tabControl1.TabPages) {
-                    foreach (Control x in tabpage.Controls) {
-                        if (x.GetType().ToString() == "mirabyte.Mobile.TouchControls.TouchListBox") {
-                            TouchListBox y = (TouchListBox) x;
-                            y.Location = new Point(0, 0);
-                            y.Size = new Size(800, 172);
+                    foreach (Control control in tabpage.Controls) {
+                        if (control.GetType().ToString() == "mirabyte.Mobile.TouchControls.TouchListBox") {
+                            TouchListBox listBox = (TouchListBox) control;
+                            listBox.Location = new Point(0, 0);
+                            listBox.Size = new Size(800, 172);
                         }
                     }
                 }

@@ -290,7 +290,7 @@ namespace Shopping_Cart
             {
                 base.OnMouseDown(e);
                 m_context = new ContextMenu();
-                CheckContext1(e, addItemToCart, addItemToCart.Handle);
+                CheckCategoryContext(e, addItemToCart, addItemToCart.Handle);
             }
             catch (Exception ex)
             {
