@@ -205,16 +205,16 @@ namespace Shopping_Cart
                 // UTF-16 (Encoding.Unicode).
                 messageToSave = ";Shopping Cart v 4.0 saved cart file\r\n";
                 fileNameToSave = "";
-                foreach (TabPage tabPageCollection in this.tabControl1.TabPages)
+                foreach (TabPage tabPage in this.tabControl1.TabPages)
                 {
                     TouchListBox touchListBox = null;
-                    foreach (Control allControls in tabPageCollection.Controls)
+                    foreach (Control control in tabPage.Controls)
                     {
                         // The list box is found by comparing full type names. Every tab must hold
                         // a TouchListBox, because the Items access below assumes one was found.
-                        if (allControls.GetType().ToString() == "mirabyte.Mobile.TouchControls.TouchListBox")
+                        if (control.GetType().ToString() == "mirabyte.Mobile.TouchControls.TouchListBox")
                         {
-                            touchListBox = (TouchListBox)allControls;
+                            touchListBox = (TouchListBox)control;
                         }
                     }
                     if (touchListBox.Items.Count > 0)
@@ -231,7 +231,7 @@ namespace Shopping_Cart
                             // "Category||ItemText||1", so item texts containing "||" would split
                             // wrongly when loaded. For example, "General||Milk||1" is a checked
                             // Milk in the General tab.
-                            messageToSave += tabPageCollection.Text;
+                            messageToSave += tabPage.Text;
                             messageToSave += "||" + touchListBox.Items[i].Text;
                             switch (checkedIcon)
                             {
@@ -249,7 +249,7 @@ namespace Shopping_Cart
                     {
                         // An empty tab is still written, as "Category||||", so the category
                         // survives a save and reload even with no items.
-                        messageToSave += tabPageCollection.Text + "||||\r\n";
+                        messageToSave += tabPage.Text + "||||\r\n";
                     }
                 }
 

@@ -137,8 +137,7 @@ namespace Shopping_Cart
                 // adjust layout to the screen resolution
                 if (Screen.PrimaryScreen.Bounds.Width == 240 & Screen.PrimaryScreen.Bounds.Height == 320)
                 {
-                    SizeF stringSize = new SizeF();
-                    stringSize = g.MeasureString(enterNewShoppingItem.Text, labelFont);
+                    SizeF stringSize = g.MeasureString(enterNewShoppingItem.Text, labelFont);
                     width = stringSize.Width;
                     // MeasureString returns a float, and the cast truncates it. Adding 1 keeps the
                     // last pixel, so a measured 57.4 becomes 58 instead of 57.
@@ -201,8 +200,7 @@ namespace Shopping_Cart
                 else if (Screen.PrimaryScreen.Bounds.Width == 320 & Screen.PrimaryScreen.Bounds.Height == 240)
                 {
                     enterNewShoppingItem.Location = new System.Drawing.Point(6, 12);
-                    SizeF stringSize = new SizeF();
-                    stringSize = g.MeasureString(enterNewShoppingItem.Text, labelFont);
+                    SizeF stringSize = g.MeasureString(enterNewShoppingItem.Text, labelFont);
                     width = stringSize.Width;
                     int labelWidth = (int)width + 1;
                     enterNewShoppingItem.Size = new Size(labelWidth, 14);
@@ -259,8 +257,7 @@ namespace Shopping_Cart
                     // taller 19-pixel labels and a wider 58-pixel add label, and moves the entry
                     // box to (65, 50) instead of resizing it.
                     enterNewShoppingItem.TextAlign = ContentAlignment.TopRight;
-                    SizeF stringSize = new SizeF();
-                    stringSize = g.MeasureString(enterNewShoppingItem.Text, labelFont);
+                    SizeF stringSize = g.MeasureString(enterNewShoppingItem.Text, labelFont);
                     width = stringSize.Width;
                     int labelWidth = (int)width + 1;
                     enterNewShoppingItem.Size = new Size(labelWidth, 19);
@@ -313,8 +310,7 @@ namespace Shopping_Cart
                 else if (Screen.PrimaryScreen.Bounds.Width == 240 & Screen.PrimaryScreen.Bounds.Height == 400)
                 {
                     enterNewShoppingItem.Location = new System.Drawing.Point(6, 12);
-                    SizeF stringSize = new SizeF();
-                    stringSize = g.MeasureString(enterNewShoppingItem.Text, labelFont);
+                    SizeF stringSize = g.MeasureString(enterNewShoppingItem.Text, labelFont);
                     width = stringSize.Width;
                     int labelWidth = (int)width + 1;
                     enterNewShoppingItem.Size = new Size(labelWidth, 14);
@@ -369,8 +365,7 @@ namespace Shopping_Cart
                 else if (Screen.PrimaryScreen.Bounds.Width == 400 & Screen.PrimaryScreen.Bounds.Height == 240)
                 {
                     enterNewShoppingItem.Location = new System.Drawing.Point(6, 12);
-                    SizeF stringSize = new SizeF();
-                    stringSize = g.MeasureString(enterNewShoppingItem.Text, labelFont);
+                    SizeF stringSize = g.MeasureString(enterNewShoppingItem.Text, labelFont);
                     width = stringSize.Width;
                     int labelWidth = (int)width + 1;
                     enterNewShoppingItem.Size = new Size(labelWidth, 14);
@@ -423,8 +418,7 @@ namespace Shopping_Cart
                 else if (Screen.PrimaryScreen.Bounds.Width == 480 & Screen.PrimaryScreen.Bounds.Height == 640)
                 {
                     enterNewShoppingItem.Location = new System.Drawing.Point(14, 24);
-                    SizeF stringSize = new SizeF();
-                    stringSize = g.MeasureString(enterNewShoppingItem.Text, labelFont);
+                    SizeF stringSize = g.MeasureString(enterNewShoppingItem.Text, labelFont);
                     width = stringSize.Width;
                     int labelWidth = (int)width + 1;
                     enterNewShoppingItem.Size = new Size(labelWidth, 24);
@@ -483,8 +477,7 @@ namespace Shopping_Cart
                 else if (Screen.PrimaryScreen.Bounds.Width == 640 & Screen.PrimaryScreen.Bounds.Height == 480)
                 {
                     enterNewShoppingItem.Location = new System.Drawing.Point(14, 24);
-                    SizeF stringSize = new SizeF();
-                    stringSize = g.MeasureString(enterNewShoppingItem.Text, labelFont);
+                    SizeF stringSize = g.MeasureString(enterNewShoppingItem.Text, labelFont);
                     width = stringSize.Width;
                     int labelWidth = (int)width + 1;
                     enterNewShoppingItem.Size = new Size(labelWidth, 24);
@@ -537,8 +530,7 @@ namespace Shopping_Cart
                 else if (Screen.PrimaryScreen.Bounds.Width == 480 & Screen.PrimaryScreen.Bounds.Height == 800)
                 {
                     enterNewShoppingItem.Location = new System.Drawing.Point(14, 24);
-                    SizeF stringSize = new SizeF();
-                    stringSize = g.MeasureString(enterNewShoppingItem.Text, labelFont);
+                    SizeF stringSize = g.MeasureString(enterNewShoppingItem.Text, labelFont);
                     width = stringSize.Width;
                     int labelWidth = (int)width + 1;
                     enterNewShoppingItem.Size = new Size(labelWidth, 24);
@@ -591,8 +583,7 @@ namespace Shopping_Cart
                 else if (Screen.PrimaryScreen.Bounds.Width == 800 & Screen.PrimaryScreen.Bounds.Height == 480)
                 {
                     enterNewShoppingItem.Location = new System.Drawing.Point(14, 24);
-                    SizeF stringSize = new SizeF();
-                    stringSize = g.MeasureString(enterNewShoppingItem.Text, labelFont);
+                    SizeF stringSize = g.MeasureString(enterNewShoppingItem.Text, labelFont);
                     width = stringSize.Width;
                     int labelWidth = (int)width + 1;
                     enterNewShoppingItem.Size = new Size(labelWidth, 24);
