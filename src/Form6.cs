@@ -20,7 +20,7 @@ namespace Shopping_Cart
         private Label detailLabel;
         private Panel panel1;
         private Label headerLabel;
-        private TreeView settingsTree;
+        private TreeView topicsTree;
         private ImageList imageList1;
         private MenuItem menuItem1;
         private MenuItem menuItem2;
@@ -50,7 +50,7 @@ namespace Shopping_Cart
             }
         }
 
-        private void settingsTree_AfterSelect(object sender, TreeViewEventArgs e)
+        private void topicsTree_AfterSelect(object sender, TreeViewEventArgs e)
         {
             try
             {
@@ -61,7 +61,7 @@ namespace Shopping_Cart
                 // Topics are matched by their exact display text. If a node's text changes in
                 // InitializeComponent without a matching branch here, selecting it leaves the
                 // panel empty, since hideAllOptions has already run.
-                string incomingText = settingsTree.SelectedNode.Text;
+                string incomingText = topicsTree.SelectedNode.Text;
 
                 // items nodes
                 if (incomingText == "Items")
@@ -198,8 +198,8 @@ namespace Shopping_Cart
                 {
                     // The panel's y equals the tree's height, so it sits directly below the tree.
                     // Here that is 180 + 88 = 268.
-                    settingsTree.Size = new Size(240, 180);
-                    settingsTree.Indent = 17;
+                    topicsTree.Size = new Size(240, 180);
+                    topicsTree.Indent = 17;
                     panel1.Location = new Point(0, 180);
                     panel1.Size = new Size(240, 88);
                     // On the smaller screens, 12x12 icons and an indent of 17 stand in for the
@@ -210,8 +210,8 @@ namespace Shopping_Cart
                 // if resolution is 240 by 400
                 if (Screen.PrimaryScreen.Bounds.Width == 240 && Screen.PrimaryScreen.Bounds.Height == 400)
                 {
-                    settingsTree.Size = new Size(240, 260);
-                    settingsTree.Indent = 17;
+                    topicsTree.Size = new Size(240, 260);
+                    topicsTree.Indent = 17;
                     panel1.Location = new Point(0, 260);
                     panel1.Size = new Size(240, 88);
                     imageList1.ImageSize = new Size(12, 12);
@@ -219,8 +219,8 @@ namespace Shopping_Cart
                     // if resolution is 320 by 320
                 else if (Screen.PrimaryScreen.Bounds.Width == 320 && Screen.PrimaryScreen.Bounds.Height == 320)
                 {
-                    settingsTree.Size = new Size(320, 130);
-                    settingsTree.Indent = 17;
+                    topicsTree.Size = new Size(320, 130);
+                    topicsTree.Indent = 17;
                     panel1.Location = new Point(0, 130);
                     panel1.Size = new Size(320, 120);
                     imageList1.ImageSize = new Size(12, 12);
@@ -230,20 +230,20 @@ namespace Shopping_Cart
                 {
                     // At this size the designer indent and 24x24 icons are kept, and only the
                     // split changes: 366 + 170 = 536.
-                    settingsTree.Size = new Size(480, 366);
+                    topicsTree.Size = new Size(480, 366);
                     panel1.Location = new Point(0, 366);
                     panel1.Size = new Size(480, 170);
                 }
 
                 // This collapses the tree before the first selection so it opens showing only the
                 // three top-level topics.
-                settingsTree.CollapseAll();
+                topicsTree.CollapseAll();
 
                 // Setting SelectedNode raises AfterSelect, which fills the panel with the "Items"
                 // text. Without this, the panel stays blank because both labels start hidden.
                 // Nodes[0] is "Items" only while it is the first node added in
                 // InitializeComponent.
-                settingsTree.SelectedNode = settingsTree.Nodes[0];
+                topicsTree.SelectedNode = topicsTree.Nodes[0];
             }
             catch (Exception ex)
             {
@@ -311,7 +311,7 @@ namespace Shopping_Cart
             detailLabel = new Label();
             panel1 = new Panel();
             headerLabel = new Label();
-            settingsTree = new TreeView();
+            topicsTree = new TreeView();
             imageList1 = new ImageList();
             panel1.SuspendLayout();
             SuspendLayout();
@@ -358,13 +358,13 @@ namespace Shopping_Cart
             headerLabel.Text = "Language";
             headerLabel.Visible = false;
             // 
-            // settingsTree
+            // topicsTree
             // 
-            settingsTree.ImageIndex = 15;
-            settingsTree.ImageList = imageList1;
-            settingsTree.Indent = 35;
-            settingsTree.Location = new Point(0, 0);
-            settingsTree.Name = "settingsTree";
+            topicsTree.ImageIndex = 15;
+            topicsTree.ImageList = imageList1;
+            topicsTree.Indent = 35;
+            topicsTree.Location = new Point(0, 0);
+            topicsTree.Name = "topicsTree";
             treeNode2.ImageIndex = 15;
             treeNode2.SelectedImageIndex = 10;
             treeNode2.Text = "Add an item";
@@ -417,17 +417,17 @@ namespace Shopping_Cart
                                               treeNode13
                                           });
             treeNode10.Text = "Master list";
-            settingsTree.Nodes.AddRange(new[]
+            topicsTree.Nodes.AddRange(new[]
                                             {
                                                 treeNode1,
                                                 treeNode6,
                                                 treeNode10
                                             });
-            settingsTree.SelectedImageIndex = 15;
-            settingsTree.ShowLines = false;
-            settingsTree.Size = new Size(480, 526);
-            settingsTree.TabIndex = 6;
-            settingsTree.AfterSelect += new TreeViewEventHandler(settingsTree_AfterSelect);
+            topicsTree.SelectedImageIndex = 15;
+            topicsTree.ShowLines = false;
+            topicsTree.Size = new Size(480, 526);
+            topicsTree.TabIndex = 6;
+            topicsTree.AfterSelect += new TreeViewEventHandler(topicsTree_AfterSelect);
             // 
             // imageList1
             // 
@@ -457,7 +457,7 @@ namespace Shopping_Cart
             AutoScroll = true;
             ClientSize = new Size(480, 696);
             Controls.Add(panel1);
-            Controls.Add(settingsTree);
+            Controls.Add(topicsTree);
             Location = new Point(0, 52);
             StartPosition = FormStartPosition.Manual;
             Menu = mainMenu1;

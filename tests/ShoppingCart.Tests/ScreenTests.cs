@@ -54,7 +54,7 @@ namespace ShoppingCart.Tests
                 bool about = false;
                 app.On<Form6>(help =>
                 {
-                    TreeView tree = App.Field<TreeView>(help, "settingsTree");
+                    TreeView tree = App.Field<TreeView>(help, "topicsTree");
                     tree.SelectedNode = tree.Nodes[0].Nodes[0];
                     text = App.Field<Label>(help, "detailLabel").Text;
                     app.On("About", box => about = true);
